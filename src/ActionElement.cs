@@ -6,9 +6,8 @@ using Android.Widget;
 using Android.Views;
 using Java.Lang;
 using Android.Text;
-using Android.Locations;
-using Android.Hardware;
 using InterfaceLayer;
+using Color = Android.Graphics.Color;
 
 namespace uk.co.RenbeFen
 {

@@ -5,8 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Text;
-using Encryption;
-using uk.co.RenbeFen.AiDE;
+using static uk.co.RenbeFen.Encryption;
 using InterfaceLayer;
 using Android.Content;
 using Environment = System.Environment;
@@ -649,7 +648,7 @@ namespace uk.co.RenbeFen
 			set { _VehicleOptionDetailNames = value; }
 		}
 
-		public static AiDE.ReportList AllAvailableReports { get; set; }
+		public static ReportList AllAvailableReports { get; set; }
 
 		/// <summary>
 		/// Declared after the constructor but initialised before any instance exists, because

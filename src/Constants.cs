@@ -66,6 +66,26 @@ namespace uk.co.RenbeFen
         }
 
         /// <summary>
+        /// As above; checkExists true creates the folder that holds the last part.
+        /// </summary>
+        public static string GetFullPath(string[] paths, bool checkExists)
+        {
+            return GetFullPath(paths, checkExists ? 1 : 0);
+        }
+
+        /// <summary>
+        /// Message levels for UploadStatus.AddMessage: 0-Message 1-Serious 2-critical
+        /// </summary>
+        public const int STATUS_OK = 0;
+        public const int STATUS_WARNING = 1;
+        public const int STATUS_ERROR = 2;
+
+        public enum ErrorLevelSeverity
+        {
+            Critical = 2
+        }
+
+        /// <summary>
         /// Replaces the extension of a file name, an empty extension removes it
         /// </summary>
         public static string ChangeFileExtension(string fileName, string fileExtension)
@@ -312,5 +332,15 @@ namespace uk.co.RenbeFen
 			public const int        CourtesyCarDelivery     = 10; 
 			public const int        CourtesyCarChangeOver   = 11; 
 		}		
+	}
+
+	/// <summary>
+	/// Message levels passed to UploadStatus.AddMessage
+	/// </summary>
+	public static class MyMessageType
+	{
+		public const int Information = 0;
+		public const int Warning = 1;
+		public const int Error = 2;
 	}
 }

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Android.Graphics;
-using Core.Constants;
-using Core.Helpers;
-using Core.ImageStore;
 
 namespace uk.co.RenbeFen
 {
@@ -16,16 +13,16 @@ namespace uk.co.RenbeFen
 
 		static public int Timeout = 10000;
 
-		public static List<Core.DamageLayer.DamageType> GetDamageTypes ()
+		public static List<DamageType> GetDamageTypes ()
 		{
-			var iDamageTypes = new List<Core.DamageLayer.DamageType> ();
+			var iDamageTypes = new List<DamageType> ();
 
-			iDamageTypes.Add (new Core.DamageLayer.DamageType ("Scratch", InterfaceLayer.Color.ColorFromRGB (0, 0, 0)));
+			iDamageTypes.Add (new DamageType ("Scratch", InterfaceLayer.Color.ColorFromRGB (0, 0, 0)));
 			// The name keeps its trailing spaces. A lookup by exact name must include them.
-			iDamageTypes.Add (new Core.DamageLayer.DamageType ("Rust  ", InterfaceLayer.Color.ColorFromRGB (255, 0, 0)));
-			iDamageTypes.Add (new Core.DamageLayer.DamageType ("Damage", InterfaceLayer.Color.ColorFromRGB (0, 255, 0)));
-			iDamageTypes.Add (new Core.DamageLayer.DamageType ("Chip", InterfaceLayer.Color.ColorFromRGB (255, 255, 0)));
-			iDamageTypes.Add (new Core.DamageLayer.DamageType ("Extensive Damage", InterfaceLayer.Color.ColorFromRGB (0, 0, 255)));
+			iDamageTypes.Add (new DamageType ("Rust  ", InterfaceLayer.Color.ColorFromRGB (255, 0, 0)));
+			iDamageTypes.Add (new DamageType ("Damage", InterfaceLayer.Color.ColorFromRGB (0, 255, 0)));
+			iDamageTypes.Add (new DamageType ("Chip", InterfaceLayer.Color.ColorFromRGB (255, 255, 0)));
+			iDamageTypes.Add (new DamageType ("Extensive Damage", InterfaceLayer.Color.ColorFromRGB (0, 0, 255)));
 
 			return iDamageTypes;
 		}
@@ -51,9 +48,9 @@ namespace uk.co.RenbeFen
 		}
 
 
-		public static Core.Helpers.EmployeeDetails GetEmployeeDetails (string employeeName)
+		public static EmployeeDetails GetEmployeeDetails (string employeeName)
 		{
-			Core.Helpers.EmployeeDetails ed = new Core.Helpers.EmployeeDetails ();
+			EmployeeDetails ed = new EmployeeDetails ();
 
 
 			ed.Status = "";
@@ -109,11 +106,11 @@ namespace uk.co.RenbeFen
 			return ed;
 		}
 
-		public static List<Core.Helpers.EmployeeListEmployee> GetEmployeeList ()
+		public static List<EmployeeListEmployee> GetEmployeeList ()
 		{
-			var eList = new List<Core.Helpers.EmployeeListEmployee> ();
+			var eList = new List<EmployeeListEmployee> ();
 
-			var e = new Core.Helpers.EmployeeListEmployee ();
+			var e = new EmployeeListEmployee ();
 			e.Name = "Alan Holloway";
 			e.ID = "100";
 			e.OtherActivity = "A";
@@ -121,7 +118,7 @@ namespace uk.co.RenbeFen
 			e.DepartmentDescription = "Panel";
 			eList.Add (e);
 
-			e = new Core.Helpers.EmployeeListEmployee ();
+			e = new EmployeeListEmployee ();
 			e.Name = "Chris Marsh";
 			e.ID = "101";
 			e.Efficiency = 120.0F;
@@ -133,7 +130,7 @@ namespace uk.co.RenbeFen
 			e.DepartmentDescription = "Panel";
 			eList.Add (e);
 
-			e = new Core.Helpers.EmployeeListEmployee ();
+			e = new EmployeeListEmployee ();
 			e.Name = "Jason Fenwick";
 			e.OtherActivity = "C";
 			e.ID = "200";
@@ -141,7 +138,7 @@ namespace uk.co.RenbeFen
 			e.DepartmentDescription = "Paint";
 			eList.Add (e);
 
-			e = new Core.Helpers.EmployeeListEmployee ();
+			e = new EmployeeListEmployee ();
 			e.Name = "Tom Hartley";
 			e.ID = "201";
 			e.DepartmentID = "2";
@@ -153,7 +150,7 @@ namespace uk.co.RenbeFen
 			e.Efficiency = 110.0F;
 			eList.Add (e);
 
-			e = new Core.Helpers.EmployeeListEmployee ();
+			e = new EmployeeListEmployee ();
 			e.Name = "Eric Holloway";
 			e.ID = "302";
 			e.DepartmentID = "3";
@@ -161,7 +158,7 @@ namespace uk.co.RenbeFen
 			e.OtherActivity = "E";
 			eList.Add (e);
 
-			e = new Core.Helpers.EmployeeListEmployee ();
+			e = new EmployeeListEmployee ();
 			e.Name = "Simon Thornby";
 			e.ID = "303";
 			e.DepartmentID = "3";
@@ -170,7 +167,7 @@ namespace uk.co.RenbeFen
 			e.StartTime = System.DateTime.Now.AddHours (-1);
 			eList.Add (e);
 
-			e = new Core.Helpers.EmployeeListEmployee ();
+			e = new EmployeeListEmployee ();
 			e.Name = "Rob Gresley";
 			e.ID = "700";
 			e.DepartmentID = "7";
@@ -179,7 +176,7 @@ namespace uk.co.RenbeFen
 			e.StartTime = System.DateTime.Now.AddHours (-1);
 			eList.Add (e);
 
-			e = new Core.Helpers.EmployeeListEmployee ();
+			e = new EmployeeListEmployee ();
 			e.Name = "Paul Rowland";
 			e.ID = "701";
 			e.DepartmentID = "7";
@@ -206,9 +203,9 @@ namespace uk.co.RenbeFen
 			return Result;
 		}
 
-		public static Core.ImageStore.ImageServerConfig GetImageServerConfig()
+		public static ImageServerConfig GetImageServerConfig()
 		{
-			Core.ImageStore.ImageServerConfig Config = new Core.ImageStore.ImageServerConfig ("", "", false, "IM");
+			ImageServerConfig Config = new ImageServerConfig ("", "", false, "IM");
 
 			// AutoName is set to false after construction, whatever the constructor chose.
 			Config.AutoName = false;
@@ -216,22 +213,22 @@ namespace uk.co.RenbeFen
 			Config.EstimateCategories = new ImageServerCategoryList ();
 			Config.JobCategories = new ImageServerCategoryList ();
 
-			Config.EstimateCategories.Items.Add (new Core.ImageStore.ImageServerCategory ("Image", "IM", false));
-			Config.EstimateCategories.Items.Add (new Core.ImageStore.ImageServerCategory ("Documents", "DO", false));
+			Config.EstimateCategories.Items.Add (new ImageServerCategory ("Image", "IM", false));
+			Config.EstimateCategories.Items.Add (new ImageServerCategory ("Documents", "DO", false));
 			// Methodologies is flagged true only in the estimate categories and false in the job
 			// categories.
-			Config.EstimateCategories.Items.Add (new Core.ImageStore.ImageServerCategory ("Methodologies", "ME", true));
-			Config.EstimateCategories.Items.Add (new Core.ImageStore.ImageServerCategory ("Archiology", "AR", false));
+			Config.EstimateCategories.Items.Add (new ImageServerCategory ("Methodologies", "ME", true));
+			Config.EstimateCategories.Items.Add (new ImageServerCategory ("Archiology", "AR", false));
 
-			Config.JobCategories.Items.Add (new Core.ImageStore.ImageServerCategory ("Image", "IM", false));
-			Config.JobCategories.Items.Add (new Core.ImageStore.ImageServerCategory ("Documents", "DO", false));
-			Config.JobCategories.Items.Add (new Core.ImageStore.ImageServerCategory ("Methodologies", "ME", false));
-			Config.JobCategories.Items.Add (new Core.ImageStore.ImageServerCategory ("Workshop Images", "WI", false));
+			Config.JobCategories.Items.Add (new ImageServerCategory ("Image", "IM", false));
+			Config.JobCategories.Items.Add (new ImageServerCategory ("Documents", "DO", false));
+			Config.JobCategories.Items.Add (new ImageServerCategory ("Methodologies", "ME", false));
+			Config.JobCategories.Items.Add (new ImageServerCategory ("Workshop Images", "WI", false));
 
 			return Config;
 		}
 
-		public static PhotoList GetJobImages(Core.ImageStore.KeyServerJob Job)
+		public static PhotoList GetJobImages(KeyServerJob Job)
 		{
 			var Photos = new PhotoList ();
 
@@ -348,7 +345,7 @@ namespace uk.co.RenbeFen
 			return System.Text.ASCIIEncoding.ASCII.GetString (System.Convert.FromBase64String (s));
 		}
 
-		public static Core.Helpers.IOSStageList GetJobStagesAsIOSStageList()
+		public static IOSStageList GetJobStagesAsIOSStageList()
 		{
 			var s = GetJobStages();
 
@@ -360,11 +357,11 @@ namespace uk.co.RenbeFen
 
 		}
 
-		public static Core.Helpers.IOSStageList GetJobStagesFromIOS()
+		public static IOSStageList GetJobStagesFromIOS()
 		{
-			var iosList = new Core.Helpers.IOSStageList();
+			var iosList = new IOSStageList();
 
-			var ios1 = new Core.Helpers.IOSStage();
+			var ios1 = new IOSStage();
 			ios1.AllocatedTo = "Jason Fenwick";
 			ios1.AllowedHours = 3.1;
 			ios1.BookedHours = 1.2;
@@ -381,7 +378,7 @@ namespace uk.co.RenbeFen
 
 			iosList.Stages.Add(ios1);
 
-			ios1 = new Core.Helpers.IOSStage();
+			ios1 = new IOSStage();
 			ios1.AllocatedTo = "Tom Hartley";
 			ios1.AllowedHours = 10.3;
 			ios1.BookedHours = 2.2;
@@ -400,7 +397,7 @@ namespace uk.co.RenbeFen
 
 			iosList.Stages.Add(ios1);
 
-			ios1 = new Core.Helpers.IOSStage();
+			ios1 = new IOSStage();
 			ios1.AllocatedTo = "Paul Rowland";
 			ios1.AllowedHours = 3.1;
 			ios1.BookedHours = 5.2;
@@ -417,7 +414,7 @@ namespace uk.co.RenbeFen
 			iosList.Stages.Add(ios1);
 
 
-			ios1 = new Core.Helpers.IOSStage();
+			ios1 = new IOSStage();
 			ios1.AllocatedTo = "Alan Holloway";
 			ios1.AllowedHours = 3.1;
 			ios1.BookedHours = 5.2;
@@ -585,9 +582,9 @@ namespace uk.co.RenbeFen
 			return notes;
 		}
 
-		public static Core.ImageStore.KeyServerJob GetKeyServerJob ()
+		public static KeyServerJob GetKeyServerJob ()
 		{
-			var job = new Core.ImageStore.KeyServerJob ();
+			var job = new KeyServerJob ();
 
 			job.JobNo = "35931";
 			job.CustomerTitle = "Mr";
@@ -735,7 +732,7 @@ namespace uk.co.RenbeFen
 		/// the item values stay as written. Day one work is 2.6 + 1.9 + 2.5 = 7.0. Day two book is
 		/// 1.2 + 1.07 + 0 + 0.3 + 2.4 = 4.97 and work is 1.2 + 3.5 + 1.1 + 0 + 2.4 = 8.2.
 		/// </summary>
-		public static TimeSheetList GetTimes (Core.Helpers.EmployeeDetails Employee, System.DateTime fromDate, System.DateTime toDate)
+		public static TimeSheetList GetTimes (EmployeeDetails Employee, System.DateTime fromDate, System.DateTime toDate)
 		{
 			var times = new TimeSheetList ();
 
@@ -1013,7 +1010,7 @@ namespace uk.co.RenbeFen
 		}
 
 		//Reserved for demo use only downloads text from internal "drawables"
-		public static string DownloadText(Core.ImageStore.KeyServerJob Job, string DocumentKind, bool image)
+		public static string DownloadText(KeyServerJob Job, string DocumentKind, bool image)
 		{
 			var path = string.Empty;
 

@@ -1,6 +1,4 @@
 using uk.co.RenbeFen;
-using uk.co.ValleLix;
-using uk.co.BridaTro;
 using System.Collections.Generic;
 
 namespace uk.co.RenbeFen {

@@ -6,7 +6,6 @@ using Android.Telephony;
 using Android.Views;
 using Android.Widget;
 
-using Auxiliary;
 
 namespace uk.co.RenbeFen
 {

@@ -3,7 +3,6 @@ using uk.co.RenbeFen;
 using InterfaceLayer;
 using System.Collections.Generic;
 using System.Linq;
-using MarchProcessDataAccess;
 
 
 namespace uk.co.RenbeFen

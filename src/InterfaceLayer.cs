@@ -8,7 +8,6 @@ using System.Xml;
 using System.Runtime.InteropServices;
 using Android.Graphics.Drawables;
 using System.Threading.Tasks;
-using Android.Security.Keystore;
 using Android.Database;
 using Android.Provider;
 using Android.Content;
@@ -17,17 +16,17 @@ using Java.Nio;
 using static Android.Widget.Filter;
 using static Android.Graphics.Paint;
 using Android.Widget;
-using static uk.co.RenbeFen.InterfaceLayer.VisualElements;
+using static InterfaceLayer.VisualElements;
+using Bitmap = Android.Graphics.Bitmap;
 using System.Runtime;
 using Android.OS;
 using Android.App;
 using Android.Views;
 using Android.Runtime;
 
-namespace uk.co.RenbeFen
+namespace InterfaceLayer
 {
-	public class InterfaceLayer
-	{
+	using uk.co.RenbeFen;
 
 		public class Style
 		{
@@ -45,9 +44,9 @@ namespace uk.co.RenbeFen
 		}
 
 
-		public class Parse
+		public static class Parse
 		{
-			public static string ToLimitedString(string input, Paint painter, float maxWidth)
+			public static string ToLimitedString(this string input, Paint painter, float maxWidth)
 			{
 				string output = input;
 
@@ -76,7 +75,7 @@ namespace uk.co.RenbeFen
 				string output = input.Replace("''", "ﾘ").Replace("'", "").Replace("ﾘ", "'");
 				return output;
 			}
-			public static int ToInteger(string input)
+			public static int ToInteger(this string input)
 			{
 				int output = 0;
 				// Quotes are stripped before parsing; unparseable, empty or overflowing input
@@ -84,13 +83,13 @@ namespace uk.co.RenbeFen
 				int.TryParse(ToString(input), out output);
 				return output;
 			}
-			public static float ToFloat(string input)
+			public static float ToFloat(this string input)
 			{
 				float output = 0;
 				float.TryParse(ToString(input), out output);	
 				return output;
 			}
-			public static bool ToBool(string input)
+			public static bool ToBool(this string input)
 			{
 				bool output = false;
 				// Only exact "true"/"false" (any case) go through Convert; otherwise anything
@@ -204,7 +203,7 @@ namespace uk.co.RenbeFen
 				return output;
 			}
 
-			public static string ByteArrayToHexString(byte[] Input)
+			public static string ByteArrayToHexString(this byte[] Input)
 			{
 				string output = string.Empty;
 
@@ -319,7 +318,7 @@ namespace uk.co.RenbeFen
 				return output;
 			}
 
-			public static string ToXML(string input, bool PerformConversion = true)
+			public static string ToXML(this string input, bool PerformConversion = true)
 			{
 				string output = input;
 				if (PerformConversion)
@@ -1423,7 +1422,7 @@ namespace uk.co.RenbeFen
 			}
 		}
 
-		public class SystemUtils
+		public static class SystemUtils
 		{
 			public static string DeviceName
 			{
@@ -1491,7 +1490,7 @@ namespace uk.co.RenbeFen
 				// VERY SIMPLIFIED, Just strips everything between one instance of '<' and '>' including the brackets - maybe doesn't need to be any smarter. Just added for future proofing.
 			}
 
-			public static DateTime StringToDateTime(string inputDate)
+			public static DateTime StringToDateTime(this string inputDate)
 			{
 				DateTime returnValue = DateTime.MinValue;
 
@@ -1836,7 +1835,7 @@ namespace uk.co.RenbeFen
 		    }
 		}
 
-		public class VisualElements
+		public static class VisualElements
 		{
 			public enum UIInterfaceOrientation : int
 			{
@@ -1857,7 +1856,7 @@ namespace uk.co.RenbeFen
 
 
 
-			private Android.Util.DisplayMetrics GetDisplayMetrics()
+			private static Android.Util.DisplayMetrics GetDisplayMetrics()
 			{
 				Android.Util.DisplayMetrics returnValue = null;
 				Android.Views.Display default_display = GetDefaultDisplay();
@@ -1946,7 +1945,7 @@ namespace uk.co.RenbeFen
 				}
 			}
 
-			public static int InchesToPixels(float inches)
+			public static int InchesToPixels(this float inches)
 			{
 				return (int)(inches * GetScreenDPI.Height);
 			}
@@ -2152,7 +2151,7 @@ namespace uk.co.RenbeFen
 				return ColorFromThemeColor(themeColor, InterfaceLayer.SystemSettings.Style);
 			}
 
-			public static Color ColorFromThemeColor(ThemeColor themeColor, uk.co.RenbeFen.InterfaceLayer.Style.StyleType styleType)
+			public static Color ColorFromThemeColor(ThemeColor themeColor, InterfaceLayer.Style.StyleType styleType)
 			{
 				Color returnValue = null;
 				if (themeColor != null)
@@ -2224,15 +2223,14 @@ namespace uk.co.RenbeFen
 					}
 				}
 
-				public void ShowAsync(bool animate)
+				public void ShowAsync(bool animate = true)
 				{
 				}
 
-				public void HideAsync(bool animate)
+				public void HideAsync(bool animate = true)
 				{
 				}
 			}
 		}
 
-	}
 }

@@ -1,4 +1,3 @@
-extern alias CompatDrawable;
 
 using System;
 using System.Linq;
@@ -16,13 +15,10 @@ using Android.Util;
 
 using Android.Dialog;
 
-using Android.Support.V4.App;
-using Android.Support.V4.View;
-using Android.Support.V4.Widget;
 
-using Android.Support.V4.Graphics.Drawable;
 
 using InterfaceLayer;
+using RootElement = Android.Dialog.RootElement;
 
 namespace uk.co.RenbeFen
 {

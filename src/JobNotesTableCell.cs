@@ -1,4 +1,3 @@
-extern alias CompatDrawable;
 
 using System;
 using System.Drawing;
@@ -16,11 +15,7 @@ using Android.Util;
 
 using Android.Dialog;
 
-using Android.Support.V4.App;
-using Android.Support.V4.View;
-using Android.Support.V4.Widget;
 
-using Android.Support.V4.Graphics.Drawable;
 
 using InterfaceLayer;
 

@@ -16,7 +16,6 @@ using Android.Content.PM;
 using Android.Runtime;
 using System.Xml.Serialization;
 using Android.Text;
-using Android.Text.Format;
 using Android.Util;
 
 namespace uk.co.RenbeFen

@@ -14,6 +14,14 @@ using Android.Graphics;
 namespace uk.co.RenbeFen
 {
 	/// <summary>
+	/// The filtersearch values JobSearch passes on to KeyServerJobList.FilterBy
+	/// </summary>
+	public enum JobSearchFilter
+	{
+		All = 0
+	}
+
+	/// <summary>
 	/// Handles orientation changes itself, so the activity and its loaded job list survive a
 	/// rotation.
 	/// </summary>
@@ -49,7 +57,7 @@ namespace uk.co.RenbeFen
 			var jobList = Intent.GetStringExtra("jobslist");
 			if (jobList != null)
 			{
-				AllItems = new KeyServerJobList(jobList);
+				AllItems = new KeyServerJobList(jobList, true);
 			}
 			else
 			{
@@ -256,7 +264,7 @@ namespace uk.co.RenbeFen
 						if (Employee != null) intent.PutExtra("employee", Employee.ToXML(""));
 						intent.PutExtra("allowfinish", false);
 						intent.PutExtra("loadjoblocally", LoadJobLocally);
-						intent.PutExtra("filtertype", FilterSearch);
+						intent.PutExtra("filtertype", FilterSearch.ToString());
 						intent.PutExtra("filterfield", searchType);
 						intent.PutExtra("filtervalue", searchValue);
 						StartActivityForResult(intent, ACTION_LIST);
@@ -312,7 +320,7 @@ namespace uk.co.RenbeFen
 			// An empty job string leaves the screen open instead of finishing.
 			if (!string.IsNullOrEmpty(jobString))
 			{
-				Value = new KeyServerJob(jobString);
+				Value = new KeyServerJob(jobString, true);
 				DoFinished();
 			}
 		}

@@ -3,13 +3,11 @@ using Android.Content;
 using Android.Content.PM;
 using Android.Dialog;
 using Android.OS;
-using Android.Preferences;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Java.IO;
 using System;
-using static uk.co.RenbeFen.Global;
 
 namespace uk.co.RenbeFen
 {

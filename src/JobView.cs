@@ -9,9 +9,11 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Android.Views.InputMethods;
 
 using InterfaceLayer;
+using Color = Android.Graphics.Color;
+using Section = Android.Dialog.Section;
+using RootElement = Android.Dialog.RootElement;
 
 using System.Threading.Tasks;
 using System.Web;

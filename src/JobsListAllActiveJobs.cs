@@ -298,7 +298,7 @@ namespace uk.co.RenbeFen
       if (LoadJobLocally)
         {
         Intent showJob = new Intent(this, typeof(JobView));
-        showJob.PutExtra("job", selectedJob.ToXML(noBlanks:false,minimal:false));
+        showJob.PutExtra("job", selectedJob.ToXML());
         if (Employee != null)
           showJob.PutExtra("employee", Employee.ToXML());
         showJob.PutExtra("allowclocking", true);
@@ -307,7 +307,7 @@ namespace uk.co.RenbeFen
       else
         {
         Intent tempIntent = new Intent();
-        tempIntent.PutExtra("job", selectedJob.ToXML(noBlanks: false, minimal: false));
+        tempIntent.PutExtra("job", selectedJob.ToXML());
         SetResult(Result.Ok, tempIntent);
         Finish();
         }

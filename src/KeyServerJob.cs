@@ -1147,7 +1147,7 @@ namespace uk.co.RenbeFen
 						ColourCode = bits[(int)JobRecord.ColourCode];
 					}
 
-					if (bits.Length >= (int)JobRecord.MOTDueDate)
+					if (bits.Length > (int)JobRecord.MOTDueDate)
 					{
 						tempDate = DateTime.MinValue;
 

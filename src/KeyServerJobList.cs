@@ -10,6 +10,16 @@ using System.Threading.Tasks;
 namespace uk.co.RenbeFen
 {
     /// <summary>
+    /// The filterType values of KeyServerJobList.FilterBy
+    /// </summary>
+    public enum JobListFilter
+    {
+        AllJobs = 0,
+        AvailableJobs = 1,
+        JobsOwnWork = 2
+    }
+
+    /// <summary>
     /// Job list that can be built from nested XML or from pipe-delimited server text, saved to an
     /// encrypted local cache, and filtered.
     /// </summary>

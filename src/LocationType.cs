@@ -34,7 +34,7 @@ namespace uk.co.RenbeFen
                 switch (tag)
                 {
                     case "id":
-                        LocationId = uk.co.RenbeFen.InterfaceLayer.Parse.ToInteger(value);
+                        LocationId = InterfaceLayer.Parse.ToInteger(value);
                         break;
                     case "desc":
                         LocationDescription = value;
@@ -42,7 +42,7 @@ namespace uk.co.RenbeFen
                     case "dead":
                         // The stored flag is "dead", so Active is its inverse, e.g. dead=true
                         // gives Active=false.
-                        Active =! uk.co.RenbeFen.InterfaceLayer.Parse.ToBool(value);
+                        Active =! InterfaceLayer.Parse.ToBool(value);
                         break;
                 }
             }

@@ -8,8 +8,6 @@ using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Views;
 
-using uk.co.ARC.Components;
-using uk.co.ARC;
 using System.Threading.Tasks;
 using System.Threading;
 using System.IO;
@@ -564,7 +562,7 @@ namespace uk.co.RenbeFen
 
         private void HelpStub()
         {
-            Android.Net.Uri uri = Android.Net.Uri.WithAppendedPath(uk.co.ARC.Components.fileserver.CONTENT_URI, "Help.pdf");
+            Android.Net.Uri uri = Android.Net.Uri.WithAppendedPath(fileserver.CONTENT_URI, "Help.pdf");
             string type = "application/pdf";
 
             Intent intent = new Intent(Intent.ActionView);

@@ -95,7 +95,7 @@ namespace uk.co.RenbeFen
 			Menu.Clear();
 		}
 
-		public MenuElement Add(string name, int imageResource, Action tapAction, Action<MenuElementBadge> badgeAction)
+		public MenuElement Add(string name, int imageResource, Action tapAction, Action<MenuElementBadge> badgeAction = null)
 		{
 			return Menu.Add(name, imageResource, tapAction, badgeAction);
 		}

@@ -2,7 +2,6 @@ using System;
 using InterfaceLayer;
 using System.IO;
 
-using Xml;
 using Android.Graphics;
 using Android.App;
 using Android.Content;

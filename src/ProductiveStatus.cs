@@ -1,4 +1,3 @@
-extern alias CompatDrawable;
 
 using System;
 using System.Collections.Generic;
@@ -19,13 +18,12 @@ using Android.Util;
 
 using Android.Dialog;
 
-using Android.Support.V4.App;
-using Android.Support.V4.View;
-using Android.Support.V4.Widget;
 
-using Android.Support.V4.Graphics.Drawable;
 
 using InterfaceLayer;
+using Bitmap = Android.Graphics.Bitmap;
+using Rect = Android.Graphics.Rect;
+using RootElement = Android.Dialog.RootElement;
 
 using Color = Android.Graphics.Color;
 

@@ -11,7 +11,6 @@ using Android.Widget;
 using Android.Content.PM;
 using Android.Database;
 
-using Android.Views.InputMethods;
 
 using Android.Dialog;
 

@@ -36,7 +36,7 @@ namespace uk.co.RenbeFen
         /// as text. When no alignments are given, the first string is left-aligned, the last
         /// right-aligned and the middle ones centred.
         /// </summary>
-        public SectionHeaderFooter(string[] text, float[] textPosition, bool header, UITextAlignment[] textAlignment = null, bool useFullBounds = false)
+        public SectionHeaderFooter(string[] text, float[] textPosition, bool header = true, UITextAlignment[] textAlignment = null, bool useFullBounds = false)
             : base(string.Empty)
         {
             _Text = text;

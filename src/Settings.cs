@@ -6,6 +6,7 @@ using Android.Widget;
 using Android.Dialog;
 using Android.Content;
 using InterfaceLayer;
+using RootElement = Android.Dialog.RootElement;
 using System;
 namespace uk.co.RenbeFen
 {

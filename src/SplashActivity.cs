@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Widget;
 using Android.Content;
 using System.Timers;
-using Auxiliary;
 using Java.Lang;
 
 namespace uk.co.RenbeFen

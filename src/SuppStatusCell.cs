@@ -2,19 +2,17 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.Dialog;
-using Android.Gestures;
 using Android.Graphics;
 using Android.Graphics.Drawables;
-using Android.Hardware;
 using Android.OS;
 using Android.Runtime;
 using Android.Text;
 using Android.Text.Method;
 using Android.Views;
-using Android.Views.InputMethods;
 using Android.Widget;
 using System;
 using InterfaceLayer;
+using Color = Android.Graphics.Color;
 
 namespace uk.co.RenbeFen
 {

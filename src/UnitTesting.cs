@@ -12,6 +12,7 @@ using Android.Content;
 using Android.Views;
 
 using InterfaceLayer;
+using RootElement = Android.Dialog.RootElement;
 
 namespace uk.co.RenbeFen
 {

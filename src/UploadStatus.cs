@@ -36,7 +36,7 @@ namespace uk.co.RenbeFen
         /// <param name="Message">The Message to display</param>
         /// <param name="FullFileName">The file that is associated</param>
         /// <param name="Level">The Error Level: 0-Message 1-Serious 2-critical</param>
-        public void AddMessage(string Message, string FullFileName, int Level)
+        public void AddMessage(string Message, string FullFileName = "", int Level = 0)
         {
             // When server logging is off, messages are dropped entirely and the error level is not
             // raised.
@@ -68,7 +68,7 @@ namespace uk.co.RenbeFen
                 note.NoteDate = DateTime.Now;
                 // This overwrites the file name set a few lines above with the device user name,
                 // so the FullFileName argument never reaches the note.
-                note.FullFileName = uk.co.RenbeFen.InterfaceLayer.SystemSettings.DeviceUserName();
+                note.FullFileName = InterfaceLayer.SystemSettings.DeviceUserName();
                 _MessageList.Add(note);
             }
         }
@@ -103,21 +103,21 @@ namespace uk.co.RenbeFen
                 // Adding the identification message at level 1 raises UploadErrorLevel to at least
                 // 1 before the log is serialised.
                 AddMessage( "UploadLogToKeyServer: IDENTMessage: \n" +
-                                            "RenbeFen Version: " + uk.co.RenbeFen.InterfaceLayer.SystemUtils.AppVersion + "\n" +
-                                            "RenbeFen Build: " + uk.co.RenbeFen.InterfaceLayer.SystemUtils.AppBuild + "\n" +
-                                            "DeviceId: " + uk.co.RenbeFen.InterfaceLayer.SystemSettings.DeviceUniqueIdentifier() + "\n" +
-                                            "Device Name: " + uk.co.RenbeFen.InterfaceLayer.SystemSettings.DeviceName() + "\n" +
-                                            " Device OS Version: " + uk.co.RenbeFen.InterfaceLayer.SystemSettings.OSVersion + "\n" ,
+                                            "RenbeFen Version: " + InterfaceLayer.SystemUtils.AppVersion + "\n" +
+                                            "RenbeFen Build: " + InterfaceLayer.SystemUtils.AppBuild + "\n" +
+                                            "DeviceId: " + InterfaceLayer.SystemSettings.DeviceUniqueIdentifier() + "\n" +
+                                            "Device Name: " + InterfaceLayer.SystemSettings.DeviceName() + "\n" +
+                                            " Device OS Version: " + InterfaceLayer.SystemSettings.OSVersion + "\n" ,
                                             "", 1 );
                 
                 // StringWriter serialises with a utf-16 declaration; the declaration is rewritten
                 // to utf-8 to match the bytes being uploaded.
-                byte[] newFile = uk.co.RenbeFen.InterfaceLayer.Parse.ToByteArray(ToXML().Replace("encoding=\"utf-16\"", "encoding=\"utf-8\""));
+                byte[] newFile = InterfaceLayer.Parse.ToByteArray(ToXML().Replace("encoding=\"utf-16\"", "encoding=\"utf-8\""));
 
                 string uploadResult = KeyServerInterface.UploadFile(
                                                         ksView,
                                                         newFile,
-                                                        uk.co.RenbeFen.InterfaceLayer.SystemSettings.DeviceUniqueIdentifier(),
+                                                        InterfaceLayer.SystemSettings.DeviceUniqueIdentifier(),
                                                         DateStarted.ToString(Constants.ImageFilenameFormat),
                                                         "Log File",
                                                         DateStarted.ToString(Constants.ImageFilenameFormat) + ".txt");

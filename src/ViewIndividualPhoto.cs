@@ -13,7 +13,6 @@ using InterfaceLayer;
 using System.IO;
 
 
-using Android.Graphics.Pdf;
 
 
 

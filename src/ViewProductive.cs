@@ -2,21 +2,19 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.Dialog;
-using Android.Gestures;
 using Android.Graphics;
 using Android.Graphics.Drawables;
-using Android.Hardware;
 using Android.OS;
 using Android.Runtime;
 using Android.Text;
 using Android.Text.Method;
 using Android.Views;
-using Android.Views.InputMethods;
 using Android.Widget;
 using System;
 using System.Linq;
 using System.Threading;
 using InterfaceLayer;
+using RootElement = Android.Dialog.RootElement;
 
 namespace uk.co.RenbeFen
 {

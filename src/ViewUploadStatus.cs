@@ -9,7 +9,6 @@ using Android.Graphics;
 using System.Xml.Serialization;
 using Android.Content.Res;
 using Android.Runtime;
-using Android.Webkit;
 using System.Runtime.CompilerServices;
 
 namespace uk.co.RenbeFen

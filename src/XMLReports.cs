@@ -782,7 +782,7 @@ namespace uk.co.RenbeFen
 					}
 					catch(Exception ex)
 					{
-						InterfaceLayer.ConfigMetaData.LastUploadStatus.AddMessage("QueuedCallList; PopulateQueuedCalls: Error loading file " + ActiveFile + ", " + ex.Message + ", " + ex.StackTrace);
+						ConfigMetaData.LastUploadStatus.AddMessage("QueuedCallList; PopulateQueuedCalls: Error loading file " + ActiveFile + ", " + ex.Message + ", " + ex.StackTrace);
 					}
 				}
 			}
