@@ -1,7 +1,7 @@
 // Tests of the device as the app's screens meet it: results of a started activity, typed extras, work posted from a thread.
 using System;
-using System.IO;
 using System.Text.RegularExpressions;
+using Android.Content;
 using Android.Host;
 using uk.co.RenbeFen;
 using Xunit;
@@ -10,22 +10,11 @@ namespace RenbeFenLite.Tests
 {
     public class DeviceTests : IDisposable
     {
-        readonly string home = Path.Combine(Path.GetTempPath(), "renbefen-device-" + Guid.NewGuid().ToString("N"));
-        readonly string oldHome = Environment.GetEnvironmentVariable("HOME");
-        readonly Device device;
-
-        public DeviceTests()
-        {
-            Directory.CreateDirectory(home);
-            Environment.SetEnvironmentVariable("HOME", home);
-            device = new Device(typeof(SplashActivity).Assembly);
-        }
+        readonly Device device = TestDevice.Create();
 
         public void Dispose()
         {
             device.Dispose();
-            Environment.SetEnvironmentVariable("HOME", oldHome);
-            Directory.Delete(home, true);
         }
 
         /// <summary>Settings asks YesNoAlert (started for a result) before deleting remote data: No keeps it open, Yes saves and closes it.</summary>
@@ -43,22 +32,50 @@ namespace RenbeFenLite.Tests
         }
 
         /// <summary>
-        /// "Search/Update Jobs" hands JobSearch its filter as an int extra, read back with
-        /// GetIntExtra: the available-jobs filter then hides the collected jobs 35941 and 35944.
+        /// "Search/Update Jobs" asks JobSearch for the available jobs: the collected jobs 35941 and
+        /// 35944 stay hidden in the list it opens, also when that list is refreshed from the server.
         /// </summary>
         [Fact]
-        public void AnIntExtraReachesTheActivityItStartsAsAnInt()
+        public void JobSearchFilterStaysAppliedWhenTheListIsRefreshed()
         {
             string employees = Tap(device.Boot(), "Productive Clock On");
             Tap(employees, "Alan Holloway");
             device.Type(1, "test");
             Tap(device.Button("negative"), "Search/Update Jobs");
 
-            string jobs = device.Type(3, "3594");
+            foreach (string jobs in new[] { device.Type(3, "3594"), device.Menu("Refresh") })
+            {
+                Assert.Contains("Job 35943", jobs);
+                Assert.DoesNotContain("Job 35941", jobs);
+                Assert.DoesNotContain("Job 35944", jobs);
+            }
+        }
 
-            Assert.Contains("Job 35943", jobs);
-            Assert.DoesNotContain("Job 35941", jobs);
-            Assert.DoesNotContain("Job 35944", jobs);
+        /// <summary>
+        /// JobsListAllActiveJobs reads "filtertype" with GetStringExtra: put as a string it filters the
+        /// list, put as an int it is not seen, as on Android.
+        /// </summary>
+        [Fact]
+        public void AnExtraIsSeenOnlyByTheGetterOfItsType()
+        {
+            device.Boot();
+            KeyServerInterface.GetJobsList(5000, "-1");
+
+            Assert.DoesNotContain("Job 35941", OpenJobsList("1"));
+            Assert.Contains("Job 35941", OpenJobsList(1));
+        }
+
+        string OpenJobsList(object filterType)
+        {
+            var intent = new Intent(device.CurrentActivity, typeof(JobsListAllActiveJobs));
+            intent.PutExtra("jobslist", "LastJobsList");
+            intent.PutExtra("employee", new EmployeeListEmployee { ID = "100" }.ToXML());
+            if (filterType is string) intent.PutExtra("filtertype", (string)filterType);
+            else intent.PutExtra("filtertype", (int)filterType);
+            device.CurrentActivity.StartActivity(intent);
+            string jobs = device.Show();
+            device.Back();
+            return jobs;
         }
 
         /// <summary>ConnectionTest's Start runs the test on a background thread: the screen after the tap shows its results once the app has settled.</summary>

@@ -18,7 +18,7 @@ namespace RenbeFenLite.Tests
         [Fact]
         public void RadioSelectorReturnsTheTappedItemToTheActivityThatStartedIt()
         {
-            using (var device = new Device(typeof(RadioSelector).Assembly))
+            using (var device = TestDevice.Create())
             {
                 device.Boot();
                 var menu = device.CurrentActivity;

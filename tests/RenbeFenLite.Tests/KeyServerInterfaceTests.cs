@@ -17,7 +17,7 @@ namespace RenbeFenLite.Tests
     /// </summary>
     public sealed class BootedApp : IDisposable
     {
-        public readonly Device Device = new Device(typeof(ConfigMetaData).Assembly);
+        public readonly Device Device = TestDevice.Create();
 
         public BootedApp()
         {
