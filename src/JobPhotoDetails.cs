@@ -58,8 +58,10 @@ namespace uk.co.RenbeFen
 		{
 			if (item == SaveButton)
 			{
+				// The caption goes in Notes: Photo's XML, which hands the list back and is saved beside
+				// the picture, carries Notes (the upload sends it as the caption) but not Caption.
 				for (int i = 0; i < Photos.Count; i++)
-					Photos[i].Caption = Captions[i].Value;
+					Photos[i].Notes = Captions[i].Value;
 
 				Intent data = new Intent();
 				data.PutExtra("photolist", Photos.ToXML(""));
@@ -104,7 +106,7 @@ namespace uk.co.RenbeFen
 				Section section = InterfaceLayer.Section.NewSection("Image " + (i + 1));
 				section.Add(new JobImageTableCell(photo, null));
 
-				EntryElement caption = new EntryElement("Caption", photo.Caption);
+				EntryElement caption = new EntryElement("Caption", photo.Notes);
 				Captions.Add(caption);
 				section.Add(caption);
 

@@ -628,11 +628,45 @@ namespace KeyServerStandIn
             return state.Jobs.SelectMany(j => j.Images).FirstOrDefault(i => i.Id == id);
         }
 
+        /// <summary>A stored document; as a "JobDoc" (what the app opens in a PDF viewer) a picture comes as a one-page PDF.</summary>
         private SoapReply DownloadImage(SoapCall c)
         {
             var image = FindImage(c.Str("job"));
             if (image == null) throw new SoapFault("Document " + c.Str("job") + " does not exist");
-            return new SoapReply().Add("return", Convert.ToBase64String(image.Data));
+            bool isPdf = image.Data.Length > 4 && Encoding.ASCII.GetString(image.Data, 0, 4) == "%PDF";
+            byte[] data = c.Str("kind") == "JobDoc" && !isPdf ? JpegAsPdf(image.Data) : image.Data;
+            return new SoapReply().Add("return", Convert.ToBase64String(data));
+        }
+
+        /// <summary>A one-page PDF the size of the JPEG picture, showing it.</summary>
+        private static byte[] JpegAsPdf(byte[] jpeg)
+        {
+            int width, height;
+            using (var picture = System.Drawing.Image.FromStream(new System.IO.MemoryStream(jpeg)))
+            {
+                width = picture.Width;
+                height = picture.Height;
+            }
+            string content = "q " + width + " 0 0 " + height + " 0 0 cm /Im0 Do Q";
+            var pdf = new System.IO.MemoryStream();
+            var offsets = new List<long>();
+            Action<string> write = text => { byte[] b = Encoding.ASCII.GetBytes(text); pdf.Write(b, 0, b.Length); };
+            Action<string> start = header => { offsets.Add(pdf.Position); write((offsets.Count) + " 0 obj\n" + header); };
+            write("%PDF-1.4\n");
+            start("<< /Type /Catalog /Pages 2 0 R >>\nendobj\n");
+            start("<< /Type /Pages /Kids [3 0 R] /Count 1 >>\nendobj\n");
+            start("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 " + width + " " + height + "] /Resources << /XObject << /Im0 4 0 R >> >> /Contents 5 0 R >>\nendobj\n");
+            start("<< /Type /XObject /Subtype /Image /Width " + width + " /Height " + height
+                + " /ColorSpace /DeviceRGB /BitsPerComponent 8 /Filter /DCTDecode /Length " + jpeg.Length + " >>\nstream\n");
+            pdf.Write(jpeg, 0, jpeg.Length);
+            write("\nendstream\nendobj\n");
+            start("<< /Length " + content.Length + " >>\nstream\n" + content + "\nendstream\nendobj\n");
+            long xref = pdf.Position;
+            write("xref\n0 " + (offsets.Count + 1) + "\n0000000000 65535 f \n");
+            foreach (long offset in offsets)
+                write(offset.ToString("D10", Inv) + " 00000 n \n");
+            write("trailer\n<< /Size " + (offsets.Count + 1) + " /Root 1 0 R >>\nstartxref\n" + xref + "\n%%EOF\n");
+            return pdf.ToArray();
         }
 
         /// <summary>

@@ -67,11 +67,6 @@ namespace Android.Graphics
         public bool FilterBitmap { get; set; }
         public bool SubpixelText { get; set; }
 
-        internal Style CurrentStyle
-        {
-            get { return style; }
-        }
-
         public void SetStyle(Style style)
         {
             this.style = style;

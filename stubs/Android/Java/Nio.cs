@@ -28,14 +28,6 @@ namespace Java.Nio
             this.array = array;
         }
 
-        /// <summary>Wraps an array: capacity is its length, reading starts at 0.</summary>
-        public static ByteBuffer Wrap(byte[] array)
-        {
-            if (array == null)
-                throw new ArgumentNullException(nameof(array));
-            return new ArrayBuffer(array);
-        }
-
         /// <summary>Copies dst.Length bytes from the current position and advances it.</summary>
         public ByteBuffer Get(byte[] dst)
         {
@@ -46,13 +38,6 @@ namespace Java.Nio
             System.Array.Copy(array, position, dst, 0, dst.Length);
             position += dst.Length;
             return this;
-        }
-
-        sealed class ArrayBuffer : ByteBuffer
-        {
-            internal ArrayBuffer(byte[] array) : base(array)
-            {
-            }
         }
     }
 }
