@@ -84,10 +84,13 @@ namespace uk.co.RenbeFen
 			if (requestCode == ACTION_CAMERA && resultCode == Result.Ok && File.Exists(CaptureFile))
 			{
 				byte[] jpegData = File.ReadAllBytes(CaptureFile);
-				File.Delete(CaptureFile);
 				// The screen is held upright, so the picture is turned by the camera rotation
 				// setting alone, which the Photo constructor adds.
-				Photos.Add(new Photo(jpegData, 0));
+				Photo photo = new Photo(jpegData, 0);
+				if (ConfigMetaData.AlsoSaveImagesToImageLibrary)
+					MediaStore.Images.Media.InsertImage(ContentResolver, CaptureFile, photo.PhotoFileName, Job.JobNo);
+				File.Delete(CaptureFile);
+				Photos.Add(photo);
 				GenerateMenu();
 				if (DoneButton != null)
 					DoneButton.SetEnabled(true);

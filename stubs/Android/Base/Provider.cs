@@ -24,6 +24,12 @@ namespace Android.Provider
                     using (Stream input = cr.OpenInputStream(url))
                         return Android.Graphics.BitmapFactory.DecodeStream(input);
                 }
+
+                /// <summary>Adds the picture file to the gallery; the result is its content URI.</summary>
+                public static string InsertImage(Android.Content.ContentResolver cr, string imagePath, string name, string description)
+                {
+                    return cr.InsertPicture(imagePath).ToString();
+                }
             }
         }
     }

@@ -107,6 +107,17 @@ namespace Android.Content
             return provider == null ? null : provider.Query(uri, projection, selection, selectionArgs, sortOrder);
         }
 
+        /// <summary>Adds a copy of the picture file to the device's gallery and returns its URI.</summary>
+        internal Android.Net.Uri InsertPicture(string path)
+        {
+            if (!File.Exists(path))
+                throw new Java.IO.FileNotFoundException(path);
+            var device = Device.Require();
+            var uri = device.Gallery.Add(path);
+            device.Notice("gallery: saved " + uri);
+            return uri;
+        }
+
         public Stream OpenInputStream(Android.Net.Uri uri)
         {
             var device = Device.Require();

@@ -183,14 +183,17 @@ namespace Android.Host
             this.folder = folder;
         }
 
-        /// <summary>A new photo in the gallery: a generated picture, really encoded as JPEG.</summary>
-        public Android.Net.Uri Add()
+        /// <summary>A new photo in the gallery: a copy of the picture file given, else a generated picture, really encoded as JPEG.</summary>
+        public Android.Net.Uri Add(string picture = null)
         {
             Directory.CreateDirectory(folder);
             int n = Directory.GetFiles(folder, "IMG_*.jpg").Length + 1;
             while (File.Exists(FileOf(n)))
                 n++;
-            ExternalApps.WritePhoto(FileOf(n), "Gallery " + n);
+            if (picture != null)
+                File.Copy(picture, FileOf(n));
+            else
+                ExternalApps.WritePhoto(FileOf(n), "Gallery " + n);
             return Android.Net.Uri.Parse(Prefix + n);
         }
 
