@@ -949,7 +949,7 @@ namespace uk.co.RenbeFen
         {
             get
             {
-                bool RetVal = CurrentActivityShort.Contains("On Site");
+                bool RetVal = CurrentActivityShort.Contains("Onsite");
                 return RetVal;
             }
         }

@@ -86,7 +86,7 @@ namespace uk.co.RenbeFen
 				byte[] jpegData = File.ReadAllBytes(CaptureFile);
 				// The screen is held upright, so the picture is turned by the camera rotation
 				// setting alone, which the Photo constructor adds.
-				Photo photo = new Photo(jpegData, 0);
+				Photo photo = new Photo(jpegData, 0) { JobNo = Job.JobNo };
 				if (ConfigMetaData.AlsoSaveImagesToImageLibrary)
 					MediaStore.Images.Media.InsertImage(ContentResolver, CaptureFile, photo.PhotoFileName, Job.JobNo);
 				File.Delete(CaptureFile);

@@ -58,10 +58,12 @@ namespace uk.co.RenbeFen
 		{
 			if (item == SaveButton)
 			{
-				// The caption goes in Notes: Photo's XML, which hands the list back and is saved beside
-				// the picture, carries Notes (the upload sends it as the caption) but not Caption.
+				// The caption goes in Notes, which the upload sends as the image's caption.
 				for (int i = 0; i < Photos.Count; i++)
+				{
 					Photos[i].Notes = Captions[i].Value;
+					Photos[i].JobNo = Job.JobNo;
+				}
 
 				Intent data = new Intent();
 				data.PutExtra("photolist", Photos.ToXML(""));

@@ -1,3 +1,4 @@
+using System.Threading;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
@@ -104,7 +105,8 @@ namespace uk.co.RenbeFen
         }
 
         /// <summary>
-        /// Nothing happens while the user name is empty, so the prompt stays open.
+        /// While the user name is empty the prompt stays open: the button has closed the dialog, so
+        /// it is shown again once that is done.
         /// </summary>
         private void LoginStub(object o, DialogClickEventArgs e)
         {
@@ -118,6 +120,8 @@ namespace uk.co.RenbeFen
                 SetResult(Result.Ok, intent);
                 Finish();
             }
+            else
+                SynchronizationContext.Current.Post(state => LoginDialog?.Show(), null);
         }
 
         private void CancelStub(object o, DialogClickEventArgs e)

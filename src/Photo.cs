@@ -295,6 +295,7 @@ namespace uk.co.RenbeFen
 					case "PhotoFileName": _PhotoFileName = inner; break;
 					case "UserName": _PhotoUserName = inner; break;
 					case "URL": _URL = new Url(inner); break;
+					case "Caption": _Caption = inner; break;
 					case "Notes": _Notes = inner; break;
 					case "Category": _Category = inner; break;
 					case "CategoryName": _CategoryName = inner; break;
@@ -342,7 +343,7 @@ namespace uk.co.RenbeFen
 
 		/// <summary>
 		/// Field order here does not need to match the parser, which dispatches by element name.
-		/// Caption, PageCount and DeleteFlag are not written.
+		/// PageCount and DeleteFlag are not written.
 		/// </summary>
 		public string ToXML(string Offset = "", bool PerformConversion = false)
 		{
@@ -352,6 +353,7 @@ namespace uk.co.RenbeFen
 			outputData += Offset + "\t<PhotoFileName>" + Parse.ToXML(_PhotoFileName, PerformConversion) + "</PhotoFileName>\n";
 			outputData += Offset + "\t<UserName>" + Parse.ToXML(_PhotoUserName, PerformConversion) + "</UserName>\n";
 			if (_URL != null) outputData += Offset + "\t<URL>" + _URL.Value + "</URL>\n";
+			outputData += Offset + "\t<Caption>" + Parse.ToXML(_Caption, PerformConversion) + "</Caption>\n";
 			outputData += Offset + "\t<Notes>" + Parse.ToXML(_Notes, PerformConversion) + "</Notes>\n";
 			outputData += Offset + "\t<Category>" + Parse.ToXML(_Category, PerformConversion) + "</Category>\n";
 			outputData += Offset + "\t<CategoryName>" + Parse.ToXML(_CategoryName, PerformConversion) + "</CategoryName>\n";

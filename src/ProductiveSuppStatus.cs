@@ -144,6 +144,20 @@ namespace uk.co.RenbeFen
             return bSuccess;
         }
 
+        /// <summary>
+        /// FirstUser from JobView means "go to main menu": it is passed on up and this screen closes.
+        /// </summary>
+        protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            if (resultCode == Result.FirstUser)
+            {
+                SetResult(Result.FirstUser);
+                Finish();
+            }
+
+            base.OnActivityResult(requestCode, resultCode, data);
+        }
+
         private void JobSelectedCallBack(JobSupp input)
         {
             KeyServerJob job = KeyServerJob.GetKeyServerJob(input.Job);

@@ -304,12 +304,12 @@ namespace uk.co.RenbeFen
 				ConfigMetaData.CameraRotation = CameraRotation.RadioSelected * 90;
 				ConfigMetaData.CameraCompatibilityMode = CameraCompatibilityMode.Value;
 				ConfigMetaData.AlsoSaveImagesToImageLibrary = SaveImagesToLibrary.Value;
-				// Switching demo mode logs out and asks to clear remote data; Finish still runs,
-				// so the prompt result arrives after this form has closed.
-				if (DemoMode.Value != LastDemoModeValue)
+				// Switching demo mode logs out and asks to clear remote data; the form stays open
+				// for the answer, and a Yes saves again and closes it.
+				bool demoModeChanged = DemoMode.Value != LastDemoModeValue;
+				if (demoModeChanged)
 				{
 					ConfigMetaData.LoggedIn = false;
-					ClearRemoteDataStub();
 					LastDemoModeValue = DemoMode.Value;
 				}
 
@@ -317,7 +317,10 @@ namespace uk.co.RenbeFen
 
 				ConfigMetaData.SaveConfiguration();
 				SetResult(Android.App.Result.Ok);
-				Finish();
+				if (demoModeChanged)
+					ClearRemoteDataStub();
+				else
+					Finish();
 			}
 		}
 
