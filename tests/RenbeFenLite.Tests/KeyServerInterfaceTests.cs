@@ -43,7 +43,7 @@ namespace RenbeFenLite.Tests
         {
         }
 
-        static void DemoMode()
+        internal static void DemoMode()
         {
             ConfigMetaData.DemoMode = true;
         }
@@ -67,7 +67,7 @@ namespace RenbeFenLite.Tests
         }
 
         /// <summary>Runs the test against a fresh stand-in server loaded from its seed.</summary>
-        static void WithServer(Action test)
+        internal static void WithServer(Action test)
         {
             var server = new Server(KeyServerStandIn.Program.DefaultSeedPath);
             int port = FreePort();
@@ -83,7 +83,7 @@ namespace RenbeFenLite.Tests
             }
         }
 
-        static EmployeeListEmployee Employee(string id)
+        internal static EmployeeListEmployee Employee(string id)
         {
             return EmployeeListEmployee.GetEmployeeList(true).Single(e => e.ID == id);
         }
