@@ -69,13 +69,22 @@ namespace RenbeFenLite.Tests
         /// <summary>Runs the test against a fresh stand-in server loaded from its seed.</summary>
         internal static void WithServer(Action test)
         {
+            WithServer(port =>
+            {
+                ServerSettings(port);
+                test();
+            });
+        }
+
+        /// <summary>Runs the test with a fresh stand-in server on the port it is handed, leaving the settings to the test.</summary>
+        internal static void WithServer(Action<int> test)
+        {
             var server = new Server(KeyServerStandIn.Program.DefaultSeedPath);
             int port = FreePort();
             server.Start(port);
             try
             {
-                ServerSettings(port);
-                test();
+                test(port);
             }
             finally
             {

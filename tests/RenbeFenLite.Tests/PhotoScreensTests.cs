@@ -1,11 +1,9 @@
 // Tests of the camera, photo details and parts screens, as their callers start them.
 using System;
 using System.Linq;
-using System.Text.RegularExpressions;
 using Android.App;
 using Android.Content;
 using Android.Host;
-using Android.OS;
 using uk.co.RenbeFen;
 using Xunit;
 
@@ -25,7 +23,7 @@ namespace RenbeFenLite.Tests
         public void TheCameraScreenHandsItsPicturesBack()
         {
             device.Boot();
-            string camera = Tap(device.Start("UnitTesting"), "Camera2 Test");
+            string camera = device.Tap(device.Start("UnitTesting"), "Camera2 Test");
             Assert.Contains("[ImageTakerV2]", camera);
             Assert.Contains("camera: photo saved to", camera);
 
@@ -36,22 +34,44 @@ namespace RenbeFenLite.Tests
             Assert.DoesNotContain("Image 2", details);
         }
 
-        /// <summary>JobPhotoDetails returns the photo list with the caption typed and the category picked for each photo.</summary>
+        /// <summary>Each picture ImageTakerV2 hands back, as JobPhotoMenu starts it, carries the job's number.</summary>
+        [Fact]
+        public void TheCameraScreensPicturesCarryTheJobsNumber()
+        {
+            device.Boot();
+            device.StartForResult(c => new Intent(c, typeof(ImageTakerV2)).PutExtra("job", Job("35937")));
+            device.Tap(1);
+
+            device.Menu("Done");
+
+            Assert.Equal(Result.Ok, Caller.ResultCode);
+            var photos = new PhotoList(Caller.Data.GetStringExtra("photolist"), false);
+            Assert.Equal(new[] { "35937", "35937" }, photos.Select(p => p.JobNo));
+        }
+
+        /// <summary>
+        /// JobPhotoDetails, started as JobPhotoMenu does after a library pick, returns the photo with
+        /// the job's number, the caption typed (in Notes), the category picked and its name kept.
+        /// </summary>
         [Fact]
         public void PhotoDetailsReturnsTheCaptionAndCategory()
         {
             device.Boot();
-            device.CurrentActivity.StartActivity(new Intent(device.CurrentActivity, typeof(DetailsCaller)));
+            var picked = new PhotoList();
+            picked.Add(new Photo(Convert.FromBase64String(KeyServerInterfaceTests.SmallJpeg), 0) { Caption = "Front Damage" });
+            string details = device.StartForResult(c => new Intent(c, typeof(JobPhotoDetails))
+                .PutExtra("photolist", picked.ToXML("")).PutExtra("job", Job("35937")));
 
-            device.Type(Row(device.Show(), "Caption"), "Front wing");
-            Tap(Tap(device.Show(), "Category"), "DO");
+            device.Type(TestDevice.Row(details, "Caption"), "Front wing");
+            device.Tap(device.Tap(device.Show(), "Category"), "DO");
             device.Menu("Save");
 
-            var caller = Assert.IsType<DetailsCaller>(device.CurrentActivity);
-            Assert.Equal(Result.Ok, caller.ResultCode);
-            var photo = new PhotoList(caller.PhotoList, false).Single();
+            Assert.Equal(Result.Ok, Caller.ResultCode);
+            var photo = new PhotoList(Caller.Data.GetStringExtra("photolist"), false).Single();
+            Assert.Equal("35937", photo.JobNo);
             Assert.Equal("Front wing", photo.Notes);
             Assert.Equal("Documents", photo.Category);
+            Assert.Equal("Front Damage", photo.Caption);
         }
 
         /// <summary>JobView's Parts opens JobParts, which lists the job's parts.</summary>
@@ -60,7 +80,7 @@ namespace RenbeFenLite.Tests
         {
             device.Boot();
             var intent = new Intent(device.CurrentActivity, typeof(JobParts));
-            intent.PutExtra("job", KeyServerJob.GetKeyServerJob("35937").ToXML());
+            intent.PutExtra("job", Job("35937"));
             device.CurrentActivity.StartActivity(intent);
 
             string parts = device.Show();
@@ -70,41 +90,9 @@ namespace RenbeFenLite.Tests
             Assert.Contains("E.P.A. Charge", parts);
         }
 
-        int Row(string screen, string label)
+        static string Job(string jobNo)
         {
-            var row = Regex.Match(screen, @"^ *(\d+)\. " + Regex.Escape(label), RegexOptions.Multiline);
-            Assert.True(row.Success, "no row \"" + label + "\" on the screen:\n" + screen);
-            return int.Parse(row.Groups[1].Value);
-        }
-
-        string Tap(string screen, string label)
-        {
-            return device.Tap(Row(screen, label));
-        }
-
-        /// <summary>Starts JobPhotoDetails for one picture of a job, as JobPhotoMenu does after a library pick, and keeps its answer.</summary>
-        [Activity(Label = "Details caller")]
-        public class DetailsCaller : Activity
-        {
-            public Result? ResultCode;
-            public string PhotoList;
-
-            protected override void OnCreate(Bundle bundle)
-            {
-                base.OnCreate(bundle);
-                var photos = new PhotoList();
-                photos.Add(new Photo(Convert.FromBase64String(KeyServerInterfaceTests.SmallJpeg), 0));
-                var intent = new Intent(this, typeof(JobPhotoDetails));
-                intent.PutExtra("photolist", photos.ToXML(""));
-                intent.PutExtra("job", KeyServerJob.GetKeyServerJob("35937").ToXML());
-                StartActivityForResult(intent, 3);
-            }
-
-            protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
-            {
-                ResultCode = resultCode;
-                PhotoList = data == null ? null : data.GetStringExtra("photolist");
-            }
+            return KeyServerJob.GetKeyServerJob(jobNo).ToXML();
         }
     }
 }
