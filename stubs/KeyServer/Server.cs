@@ -106,11 +106,20 @@ namespace KeyServerStandIn
         private static void Send(HttpListenerContext context, int status, string envelope)
         {
             var bytes = Encoding.UTF8.GetBytes(envelope);
-            context.Response.StatusCode = status;
-            context.Response.ContentType = "text/xml; charset=utf-8";
-            context.Response.ContentLength64 = bytes.Length;
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
+            try
+            {
+                context.Response.StatusCode = status;
+                context.Response.ContentType = "text/xml; charset=utf-8";
+                context.Response.ContentLength64 = bytes.Length;
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                context.Response.Close();
+            }
+            catch (Exception ex)
+            {
+                // The client stopped waiting (it quit or timed out): the reply is dropped and the server goes on.
+                Console.Error.WriteLine("KeyServer: reply dropped, the client has gone: " + ex.Message);
+                context.Response.Abort();
+            }
         }
 
         public static SoapCall ParseRequest(string body)
