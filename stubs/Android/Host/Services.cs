@@ -301,13 +301,11 @@ namespace Android.Host
             {
                 case Intent.ActionView:
                     return intent.Data != null && intent.Data.Scheme == "content" && Device.Require().FindProvider(intent.Data) != null ? "Viewer" : null;
-                case Intent.ActionDial:
                 case Intent.ActionCall:
                     return intent.Data != null && intent.Data.Scheme == "tel" ? "Dialler" : null;
                 case ActionMediaSearch:
                     return "Gallery";
                 case Intent.ActionGetContent:
-                case Intent.ActionPick:
                     return intent.Type != null && intent.Type.StartsWith("image/", StringComparison.Ordinal) ? "Gallery" : null;
                 case ActionImageCapture:
                     return "Camera";
@@ -343,13 +341,11 @@ namespace Android.Host
                     return Result.Canceled;
                 }
 
-                case Intent.ActionDial:
                 case Intent.ActionCall:
-                    device.Notice("dialler: " + (intent.Action == Intent.ActionCall ? "called " : "dialled ") + intent.Data.ToString().Substring("tel:".Length));
+                    device.Notice("dialler: called " + intent.Data.ToString().Substring("tel:".Length));
                     return Result.Canceled;
 
                 case Intent.ActionGetContent:
-                case Intent.ActionPick:
                 {
                     var uri = device.Gallery.Add();
                     device.Notice("gallery: picked " + uri);
