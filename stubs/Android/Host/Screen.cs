@@ -16,7 +16,7 @@ namespace Android.Host
     {
         /// <summary>
         /// Reads commands until "quit" or the end of the input, printing the screen after each:
-        /// tap N, type N TEXT, menu TITLE, up, back, button positive|negative|neutral,
+        /// tap N, type N TEXT, menu TITLE, up, back, button positive|negative,
         /// start ACTIVITY, show, quit.
         /// </summary>
         public void Run(TextReader input, TextWriter output)
@@ -62,7 +62,7 @@ namespace Android.Host
                 case "show":
                     return Show();
                 default:
-                    return Usage("tap N | type N TEXT | menu TITLE | up | back | button positive|negative|neutral | start ACTIVITY | show | quit");
+                    return Usage("tap N | type N TEXT | menu TITLE | up | back | button positive|negative | start ACTIVITY | show | quit");
             }
         }
 
@@ -228,7 +228,7 @@ namespace Android.Host
             });
         }
 
-        /// <summary>Presses a button of the open dialog: positive, negative or neutral.</summary>
+        /// <summary>Presses a button of the open dialog: positive or negative.</summary>
         public string Button(string which)
         {
             return Act(() =>
@@ -238,8 +238,7 @@ namespace Android.Host
                 {
                     case "positive": button = -1; break;
                     case "negative": button = -2; break;
-                    case "neutral": button = -3; break;
-                    default: return "button positive|negative|neutral";
+                    default: return "button positive|negative";
                 }
                 var dialog = OpenDialog as AlertDialog;
                 if (dialog == null)
@@ -454,7 +453,7 @@ namespace Android.Host
                 }
             }
             var buttons = new List<string>();
-            foreach (var pair in new[] { Tuple.Create(-1, "positive"), Tuple.Create(-2, "negative"), Tuple.Create(-3, "neutral") })
+            foreach (var pair in new[] { Tuple.Create(-1, "positive"), Tuple.Create(-2, "negative") })
             {
                 AlertDialog.DialogButton button;
                 if (dialog.Buttons.TryGetValue(pair.Item1, out button))
