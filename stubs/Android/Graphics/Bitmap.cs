@@ -59,11 +59,6 @@ namespace Android.Graphics
             if (quality < 0 || quality > 100)
                 throw new ArgumentException("quality must be 0..100", nameof(quality));
 
-            if (format == CompressFormat.Png)
-            {
-                Image.Save(stream, ImageFormat.Png);
-                return true;
-            }
             // JPEG has no alpha channel.
             using (var rgb = Image.Clone(new SD.Rectangle(0, 0, width, height), PixelFormat.Format24bppRgb))
             using (var parameters = new EncoderParameters(1))
@@ -220,7 +215,6 @@ namespace Android.Graphics
             }
 
             public static CompressFormat Jpeg { get; } = new CompressFormat("JPEG");
-            public static CompressFormat Png { get; } = new CompressFormat("PNG");
 
             public override string ToString()
             {
