@@ -109,7 +109,6 @@ namespace KeyServerStandIn
         public DateTime Taken;
         public bool RecordView;
         public bool EstimateImage;
-        public List<string> Views = new List<string>();
     }
 
     public class SuppRequest
@@ -134,7 +133,6 @@ namespace KeyServerStandIn
         public string BodyStyle = "", Engine = "", Transmission = "", FuelType = "", RadioCode = "", TrimCode = "", Mouldings = "";
         public string PaintType = "", Roadworthy = "", Year = "", EstMileage = "", DateRegistered = "";
         public string[] Flags = Enumerable.Repeat("N", 16).ToArray();
-        public string JobType = "";
         public DateTime DueIn, DueOut;
         public bool Collection, Delivery, CourtesyCar;
         public bool Finished, Ready, Valeted, Collected, Invoiced, OnSite, ClockOnEarly;
@@ -144,7 +142,6 @@ namespace KeyServerStandIn
         public List<JobNote> JobNotes = new List<JobNote>();
         public List<JobImage> Images = new List<JobImage>();
         public List<SuppRequest> Supps = new List<SuppRequest>();
-        public string EstimateDetailsXml = "";
         public string CourtesyCarEventXml = "";
         public byte[] CourtesyCarPdf;
 
@@ -174,14 +171,7 @@ namespace KeyServerStandIn
         public string No;
         public string SentTo, SentBy, Content, Type, Identifier;
         public DateTime ShowFrom;
-        public bool Escalate;
         public bool Done;
-    }
-
-    public class StoredFile
-    {
-        public string Owner, Name, Caption, FileName, Category;
-        public byte[] Data;
     }
 
     /// <summary>
@@ -209,7 +199,6 @@ namespace KeyServerStandIn
         public List<Job> Jobs = new List<Job>();
         public List<Clocking> Clockings = new List<Clocking>();
         public List<Reminder> Reminders = new List<Reminder>();
-        public List<StoredFile> Files = new List<StoredFile>();
         public int NextImageId = 1;
         public int NextReminderNo = 1;
 
@@ -351,7 +340,6 @@ namespace KeyServerStandIn
                     Type = Str(e, "type"),
                     Identifier = Str(e, "ident"),
                     ShowFrom = now.Date.AddDays(Dbl(e, "day")).AddHours(Dbl(e, "time")),
-                    Escalate = Bool(e, "escalate"),
                 });
             s.NextReminderNo = s.Reminders.Select(r => int.Parse(r.No, CultureInfo.InvariantCulture)).DefaultIfEmpty(1000).Max() + 1;
             return s;

@@ -30,13 +30,10 @@ namespace KeyServerStandIn
             this.seedPath = seedPath;
         }
 
-        public int Port { get; private set; }
-
         /// <summary>Loads the seed into a fresh state and starts listening.</summary>
         public void Start(int port)
         {
             methods = new WebMethods(State.Load(seedPath));
-            Port = port;
             listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port.ToString(CultureInfo.InvariantCulture) + "/soap/");
             listener.Start();

@@ -459,7 +459,6 @@ namespace KeyServerStandIn
         private SoapReply UpdateJob(SoapCall c)
         {
             var job = RequireJob(c.Str("job"));
-            job.JobType = c.Str("Jobtype");
             job.Title = c.Str("CustomerTitle");
             job.Forename = c.Str("CustomerForename");
             job.Surname = c.Str("CustomerSurname");
@@ -529,7 +528,6 @@ namespace KeyServerStandIn
         private SoapReply UploadEstimateDetails(SoapCall c)
         {
             var job = RequireJob(c.Str("JobNumber"));
-            job.EstimateDetailsXml = c.Str("NewDetailsXML");
             AddNote(job, "", "E", "Estimate details received for estimate " + c.Str("EstNumber"));
             return new SoapReply().Add("return", "");
         }
@@ -671,7 +669,7 @@ namespace KeyServerStandIn
 
         /// <summary>
         /// Stores an upload against its job; "" means stored. A file that is not for a job (the
-        /// device log) is kept in the server's file store.
+        /// device log) is accepted and not kept.
         /// </summary>
         private SoapReply UploadImage(SoapCall c)
         {
@@ -690,7 +688,6 @@ namespace KeyServerStandIn
             if (job == null)
             {
                 if (c.Bool("IsAJob")) return new SoapReply().Add("return", "Job " + c.Str("Job") + " does not exist");
-                state.Files.Add(new StoredFile { Owner = c.Str("Job"), Name = c.Str("Name"), Caption = c.Str("Caption"), FileName = c.Str("FileName"), Category = c.Str("Category"), Data = data });
                 return new SoapReply().Add("return", "");
             }
             AddImage(job, c.Str("Category"), c.Str("Name"), c.Str("Caption"), c.Str("FileName"), data, c.Str("user"));
@@ -703,7 +700,6 @@ namespace KeyServerStandIn
             if (image == null) throw new SoapFault("Document " + c.Str("ID") + " does not exist");
             var job = state.Jobs.First(j => j.Images.Contains(image));
             var user = c.Str("USER");
-            image.Views.Add(user);
             AddNote(job, user, "L", "Image " + c.Str("Name") + " viewed by " + user);
             return new SoapReply();
         }
@@ -810,7 +806,6 @@ namespace KeyServerStandIn
                 Content = c.Str("note"),
                 Type = c.Str("rtype"),
                 Identifier = c.Str("ident"),
-                Escalate = c.Bool("escalate"),
                 ShowFrom = showFrom,
             };
             state.Reminders.Add(r);

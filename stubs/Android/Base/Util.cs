@@ -33,8 +33,6 @@ namespace Android.Util
     /// <summary>Display size and density, filled in by Display.GetMetrics.</summary>
     public class DisplayMetrics : Java.Lang.Object
     {
-        public int WidthPixels { get; set; }
-        public int HeightPixels { get; set; }
         public float Density { get; set; }
         public int DensityDpi { get; set; }
     }

@@ -21,8 +21,6 @@ namespace Android.Host
 
         public static void Fill(Android.Util.DisplayMetrics metrics)
         {
-            metrics.WidthPixels = Width;
-            metrics.HeightPixels = Height;
             metrics.Density = Density;
             metrics.DensityDpi = DensityDpi;
         }

@@ -221,8 +221,6 @@ namespace Android.Host
                 { "_data", path },
                 { "_size", new FileInfo(path).Length },
                 { "orientation", 0 },
-                { "_display_name", Path.GetFileName(path) },
-                { "mime_type", "image/jpeg" },
             };
             var columns = projection ?? all.Keys.ToArray();
             return new Cursor(columns, columns.Select(c => all.ContainsKey(c) ? all[c] : null).ToArray());

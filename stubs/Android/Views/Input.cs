@@ -11,7 +11,7 @@ namespace Android.Views
         Cancel = 3,
     }
 
-    /// <summary>A one-finger touch; X/Y are in the receiving view's coordinates, RawX/RawY on screen.</summary>
+    /// <summary>A one-finger touch; X/Y are in the receiving view's coordinates, RawX on screen.</summary>
     public sealed class MotionEvent : Java.Lang.Object
     {
         float x, y;
@@ -20,14 +20,12 @@ namespace Android.Views
         {
             Action = action;
             RawX = rawX;
-            RawY = rawY;
             x = rawX;
             y = rawY;
         }
 
         public MotionEventActions Action { get; private set; }
         public float RawX { get; private set; }
-        public float RawY { get; private set; }
 
         public int PointerCount
         {
