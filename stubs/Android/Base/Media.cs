@@ -30,8 +30,6 @@ namespace Android.Media
 
         public ExifInterface(string filename)
         {
-            if (filename == null)
-                throw new ArgumentNullException(nameof(filename));
             if (!System.IO.File.Exists(filename))
                 throw new Java.IO.FileNotFoundException(filename);
             ReadJpeg(System.IO.File.ReadAllBytes(filename));

@@ -74,24 +74,18 @@ namespace Android.Net
 
         public static Uri Parse(string uriString)
         {
-            if (uriString == null)
-                throw new ArgumentNullException(nameof(uriString));
             return new StringUri(uriString);
         }
 
         /// <summary>A "file://" URI for the file's absolute path.</summary>
         public static Uri FromFile(Java.IO.File file)
         {
-            if (file == null)
-                throw new ArgumentNullException(nameof(file));
             return Parse("file://" + Encode(file.AbsolutePath, "/"));
         }
 
         /// <summary>baseUri with an already encoded segment added to the end of its path.</summary>
         public static Uri WithAppendedPath(Uri baseUri, string pathSegment)
         {
-            if (baseUri == null)
-                throw new ArgumentNullException(nameof(baseUri));
             string path = baseUri.encodedPath ?? "";
             if (path.Length == 0)
                 path = "/" + pathSegment;

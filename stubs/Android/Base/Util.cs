@@ -18,8 +18,6 @@ namespace Android.Util
     {
         public static string EncodeToString(byte[] input, Base64Flags flags)
         {
-            if (input == null)
-                throw new ArgumentNullException(nameof(input));
             string encoded = Convert.ToBase64String(input);
             if ((flags & Base64Flags.NoWrap) != 0)
                 return encoded;

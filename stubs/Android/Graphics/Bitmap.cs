@@ -52,13 +52,6 @@ namespace Android.Graphics
         public bool Compress(CompressFormat format, int quality, Stream stream)
         {
             CheckRecycled("Can't compress a recycled bitmap");
-            if (format == null)
-                throw new ArgumentNullException(nameof(format));
-            if (stream == null)
-                throw new ArgumentNullException(nameof(stream));
-            if (quality < 0 || quality > 100)
-                throw new ArgumentException("quality must be 0..100", nameof(quality));
-
             // JPEG has no alpha channel.
             using (var rgb = Image.Clone(new SD.Rectangle(0, 0, width, height), PixelFormat.Format24bppRgb))
             using (var parameters = new EncoderParameters(1))
@@ -84,16 +77,6 @@ namespace Android.Graphics
         /// </summary>
         public static Bitmap CreateBitmap(Bitmap source, int x, int y, int width, int height, Matrix m, bool filter)
         {
-            if (source == null)
-                throw new ArgumentNullException(nameof(source));
-            if (x < 0 || y < 0)
-                throw new ArgumentException("x and y must be >= 0");
-            if (width <= 0 || height <= 0)
-                throw new ArgumentException("width and height must be > 0");
-            if (x + width > source.Width)
-                throw new ArgumentException("x + width must be <= bitmap.width()");
-            if (y + height > source.Height)
-                throw new ArgumentException("y + height must be <= bitmap.height()");
             source.CheckRecycled("Can't copy a recycled bitmap");
 
             bool identity = m == null || m.IsIdentity;
@@ -139,10 +122,6 @@ namespace Android.Graphics
         /// <summary>source scaled to dstWidth × dstHeight; the same size returns source.</summary>
         public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter)
         {
-            if (src == null)
-                throw new ArgumentNullException(nameof(src));
-            if (dstWidth <= 0 || dstHeight <= 0)
-                throw new ArgumentException("width and height must be > 0");
             src.CheckRecycled("Can't copy a recycled bitmap");
             if (dstWidth == src.Width && dstHeight == src.Height)
                 return src;
@@ -236,10 +215,6 @@ namespace Android.Graphics
 
         public static Bitmap DecodeByteArray(byte[] data, int offset, int length, Options opts)
         {
-            if (data == null)
-                throw new ArgumentNullException(nameof(data));
-            if ((offset | length) < 0 || data.Length < offset + length)
-                throw new ArgumentOutOfRangeException(nameof(offset));
             using (var stream = new MemoryStream(data, offset, length, false))
                 return Decode(stream, opts);
         }

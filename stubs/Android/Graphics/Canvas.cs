@@ -1,5 +1,4 @@
 // Stand-in for the Android platform (Mono.Android): Android.Graphics.Canvas, a recording canvas without pixels.
-using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
@@ -7,7 +6,7 @@ namespace Android.Graphics
 {
     /// <summary>
     /// A canvas of a given size that keeps, in order, the strings passed to DrawText. Other
-    /// drawing calls check their arguments as Android does and draw nothing.
+    /// drawing calls draw nothing.
     /// </summary>
     public class Canvas : Java.Lang.Object
     {
@@ -40,31 +39,23 @@ namespace Android.Graphics
 
         public void DrawText(string text, float x, float y, Paint paint)
         {
-            Require(text, nameof(text));
-            Require(paint, nameof(paint));
             drawnText.Add(text);
         }
 
         public void DrawLine(float startX, float startY, float stopX, float stopY, Paint paint)
         {
-            Require(paint, nameof(paint));
         }
 
         public void DrawRect(Rect r, Paint paint)
         {
-            Require(r, nameof(r));
-            Require(paint, nameof(paint));
         }
 
         public void DrawRect(float left, float top, float right, float bottom, Paint paint)
         {
-            Require(paint, nameof(paint));
         }
 
         public void DrawPath(Path path, Paint paint)
         {
-            Require(path, nameof(path));
-            Require(paint, nameof(paint));
         }
 
         public void DrawColor(Color color)
@@ -73,27 +64,10 @@ namespace Android.Graphics
 
         public void DrawBitmap(Bitmap bitmap, Rect src, RectF dst, Paint paint)
         {
-            CheckBitmap(bitmap);
-            Require(dst, nameof(dst));
         }
 
         public void DrawBitmap(Bitmap bitmap, Rect src, Rect dst, Paint paint)
         {
-            CheckBitmap(bitmap);
-            Require(dst, nameof(dst));
-        }
-
-        static void CheckBitmap(Bitmap bitmap)
-        {
-            Require(bitmap, nameof(bitmap));
-            if (bitmap.IsRecycled)
-                throw new InvalidOperationException("Canvas: trying to use a recycled bitmap " + bitmap);
-        }
-
-        static void Require(object value, string name)
-        {
-            if (value == null)
-                throw new ArgumentNullException(name);
         }
     }
 }

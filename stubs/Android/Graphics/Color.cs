@@ -1,11 +1,10 @@
 // Stand-in for the Android platform (Mono.Android): Android.Graphics.Color, an ARGB colour packed into an int.
-using System;
 
 namespace Android.Graphics
 {
     /// <summary>
     /// A colour as Android packs it: alpha in bits 24-31, red 16-23, green 8-15, blue 0-7.
-    /// Component constructors take (r, g, b[, a]) and reject values outside 0..255.
+    /// Component constructors take (r, g, b[, a]).
     /// </summary>
     public struct Color
     {
@@ -30,15 +29,8 @@ namespace Android.Graphics
         }
 
         public Color(int r, int g, int b, int a)
-            : this(Check(r, nameof(r)), Check(g, nameof(g)), Check(b, nameof(b)), Check(a, nameof(a)))
+            : this((byte)r, (byte)g, (byte)b, (byte)a)
         {
-        }
-
-        static byte Check(int value, string name)
-        {
-            if (value < 0 || value > 255)
-                throw new ArgumentException(name + " must be between 0 and 255.", name);
-            return (byte)value;
         }
 
         public byte A

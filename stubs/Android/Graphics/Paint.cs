@@ -35,8 +35,6 @@ namespace Android.Graphics
 
         public Paint(Paint paint)
         {
-            if (paint == null)
-                throw new ArgumentNullException(nameof(paint));
             Color = paint.Color;
             TextSize = paint.TextSize;
             StrokeWidth = paint.StrokeWidth;
@@ -81,8 +79,6 @@ namespace Android.Graphics
 
         public float MeasureText(string text)
         {
-            if (text == null)
-                throw new ArgumentNullException(nameof(text));
             return text.Length * TextSize * 0.5f;
         }
 

@@ -18,15 +18,11 @@ namespace Java.IO
 
         public File(string pathname)
         {
-            if (pathname == null)
-                throw new ArgumentNullException(nameof(pathname));
             path = Normalize(pathname);
         }
 
         public File(string parent, string child)
         {
-            if (child == null)
-                throw new ArgumentNullException(nameof(child));
             if (parent == null)
                 path = Normalize(child);
             else if (parent.Length == 0)

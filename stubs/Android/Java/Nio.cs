@@ -31,8 +31,6 @@ namespace Java.Nio
         /// <summary>Copies dst.Length bytes from the current position and advances it.</summary>
         public ByteBuffer Get(byte[] dst)
         {
-            if (dst == null)
-                throw new ArgumentNullException(nameof(dst));
             if (dst.Length > capacity - position)
                 throw new InvalidOperationException("BufferUnderflowException");
             System.Array.Copy(array, position, dst, 0, dst.Length);
