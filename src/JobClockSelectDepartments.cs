@@ -1,4 +1,3 @@
-
 using System;
 using System.Linq;
 using Android.App;
@@ -14,8 +13,6 @@ using Android.Widget;
 using Android.Util; 
 
 using Android.Dialog;
-
-
 
 using InterfaceLayer;
 using RootElement = Android.Dialog.RootElement;

@@ -1,4 +1,3 @@
-
 using System;
 using System.Drawing;
 using Android.App;
@@ -14,8 +13,6 @@ using Android.Widget;
 using Android.Util; 
 
 using Android.Dialog;
-
-
 
 using InterfaceLayer;
 

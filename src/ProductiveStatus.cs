@@ -1,4 +1,3 @@
-
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,8 +16,6 @@ using Android.Widget;
 using Android.Util; 
 
 using Android.Dialog;
-
-
 
 using InterfaceLayer;
 using Bitmap = Android.Graphics.Bitmap;
