@@ -323,6 +323,7 @@ namespace KeyServerStandIn
             set("BookableOtherCharge", "N");
             set("CourtesyCarDeliveryValue", "0");
             set("CourtesyCarCollectionValue", "0");
+            set("CourtesyCarString", yn(job.CourtesyCar));
             set("DueInTime", job.DueIn.TimeOfDay.TotalHours.ToString("0.##", Inv));
             set("DueOutTime", job.DueOut.TimeOfDay.TotalHours.ToString("0.##", Inv));
             set("WorkshopCompletionDate", job.DueOut.ToString("dd/MM/yyyy HH:mm", Inv));

@@ -86,7 +86,6 @@ namespace RenbeFenLite.Tests
                 byte[] pdf = Encoding.ASCII.GetBytes("%PDF-1.4 signed delivery agreement");
                 Assert.Equal("", new FileHandler(pdf, delivery.ToXML(), job.JobNo, "agreement.pdf", Constants.FilesFolder).Upload());
 
-                job.CourtesyCarString = "Y";
                 var collection = Event.GetCCEvent(job, DateTime.Today, "CHRIS", "<b>To Customer</b>|br|James Granger|br|<b>Courtesy:</b>CC11AAA Ford Fiesta");
 
                 Assert.Equal("Courtesy Car Collection", collection.EventName);
