@@ -28,8 +28,9 @@ namespace RenbeFenLite.Tests
         {
             string settings = device.Tap(menu, "Settings");
             device.Type(TestDevice.Row(settings, "IP Address"), "127.0.0.1");
-            device.Tap(settings, "Server Requires Encryption");
-            device.Tap(settings, "Demo Mode");
+            foreach (string ticked in new[] { "Server Requires Encryption  [x]", "Demo Mode  [x]" })
+                if (settings.Contains(ticked))
+                    device.Tap(settings, ticked);
             device.Type(TestDevice.Row(settings, "Port"), port.ToString());
             Assert.Contains("message: Delete Remote Data?", device.Menu("Save"));
             return device.Button("positive");
