@@ -43,7 +43,7 @@ namespace RenbeFenLite.Tests
         {
         }
 
-        internal static void DemoMode()
+        static void DemoMode()
         {
             ConfigMetaData.DemoMode = true;
         }
