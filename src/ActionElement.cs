@@ -51,9 +51,9 @@ namespace uk.co.RenbeFen
 			}
 			else
 			{
-				// On a reused view only the caption is updated, so it keeps the tap handler it was
-				// first created with.
+				// A reused view gets this element's caption and tap handler.
 				v.Caption = Caption;
+				v.TappedAction = Tapped;
 				
 			}
 			v.Accessory = Accessory;
@@ -70,7 +70,7 @@ namespace uk.co.RenbeFen
             public Color SelectedBackgroundColor = Android.Graphics.Color.Cyan;
             private Android.Graphics.Paint textPainter = null;
             private Android.Graphics.Paint linePainter;
-			private EventHandler TappedAction;
+			public EventHandler TappedAction;
 			public string Caption = string.Empty;
 			public Android.Dialog.UITableViewCellAccessory Accessory = Android.Dialog.UITableViewCellAccessory.None;
             private Color lastColorState = Android.Graphics.Color.White;
