@@ -876,7 +876,7 @@ namespace uk.co.RenbeFen
             result += "\t<UserPassword>" + _UserPassword + "</UserPassword>\n";
 			result += "\t<UserPasswordDigest>" + _UserPasswordDigest + "</UserPasswordDigest>\n";
             result += "\t<LoggedIn>" + _LoggedIn + "</LoggedIn>\n";
-            result += "\t<UserNameLastUsed>" + _UserNameLastUsed.ToString("dd/MM/yyyy HH:mm:ss") + "</UserNameLastUsed>\n";
+            result += "\t<UserNameLastUsed>" + _UserNameLastUsed.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "</UserNameLastUsed>\n";
             result += "\t<PhotoFunctions>" + _PhotoFunctions + "</PhotoFunctions>\n";
             result += "\t<BusinessManager>" + _BusinessManager + "</BusinessManager>\n";
 			result += "\t<SeparateValetAndQC>" + _SeparateValetAndQC + "</SeparateValetAndQC>\n";

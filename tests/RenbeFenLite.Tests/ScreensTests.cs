@@ -52,6 +52,19 @@ namespace RenbeFenLite.Tests
                 Assert.True(ConfigMetaData.LoadConfiguration());
                 Assert.False(ConfigMetaData.DemoMode);
                 Assert.Equal(port.ToString(), ConfigMetaData.ServerPort);
+
+                // Settings saved on a device whose dates use dots load again.
+                var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try
+                {
+                    ConfigMetaData.SaveConfiguration();
+                    Assert.True(ConfigMetaData.LoadConfiguration());
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                }
             });
         }
 
