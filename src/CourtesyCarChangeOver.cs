@@ -149,8 +149,8 @@ namespace uk.co.RenbeFen
 			
 			string[] content = input.Split('|');
 			
-			// Any line without exactly 9 '|'-separated fields gives null.
-			if (content.Length == 9)
+			// Any line without exactly 9 '|'-separated fields, plus an optional trailing separator, gives null.
+			if (content.Length == 9 || (content.Length == 10 && content[9].Length == 0))
 			{
 				cCRes = new CourtesyCarChangeOver();
 				
