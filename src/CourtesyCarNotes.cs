@@ -95,6 +95,7 @@ namespace uk.co.RenbeFen
 				switch (ParameterName)
 				{
 				case "REG":
+				case "RegNo":
 					// Double quotes are stripped from the reg number.
 					_RegNo = ParameterValue.Replace("\"","");
 					break;
