@@ -33,8 +33,8 @@ namespace uk.co.RenbeFen
 				string ParameterName;
 				string ParameterValue;
                 List<string> lom;
-                // The fourth output holds the element's attribute names, which are kept only when
-                // the element is IOSType.
+                // The fourth output holds the element's attribute names, which are kept when
+                // the element is IOSType; an Attributes element is read as a list as well.
                 data = XML.Parse(data, out ParameterName, out ParameterValue, out lom);
 				switch (ParameterName)
 				{
@@ -48,6 +48,20 @@ namespace uk.co.RenbeFen
 				case "IOSFName":
 					_ItemFriendlyName = ConvertString(ParameterValue);
 					break;
+				case "Attributes":
+				{
+					_Attributes = new List<string>();
+					string inner = ParameterValue;
+					while (inner.Length > 2)
+					{
+						string an;
+						string av;
+						List<string> al;
+						inner = XML.Parse(inner, out an, out av, out al);
+						if (an == "Attribute") _Attributes.Add(av);
+					}
+					break;
+				}
 				case "IOSMand":
 					// Only "0" and "False" mean not mandatory; any other value, even "false",
 					// counts as mandatory.
@@ -136,8 +150,7 @@ namespace uk.co.RenbeFen
 		
 		#region Contructors
 		/// <summary>
-		/// Mandatory and Attributes are not copied, so the copy keeps the defaults: not mandatory,
-		/// no attributes.
+		/// Copies all fields, including Mandatory and Attributes.
 		/// </summary>
 		public CustomCheck(CustomCheck input):base()
 		{
@@ -145,6 +158,8 @@ namespace uk.co.RenbeFen
 			_ItemType = input.ItemType;
 			_ItemFriendlyName = input.ItemFriendlyName;
 			_ItemValue = input.ItemValue;
+			_Mandatory = input.Mandatory;
+			if (input.Attributes != null) _Attributes = new List<string>(input.Attributes);
 			if (input.ItemImage != null) if (input.ItemImage.Value != null) _ItemImage = new Image(input.ItemImage.Value);
 			if (input.ItemBackground != null) if (input.ItemBackground.Value != null) _ItemBackground = new Image(input.ItemBackground.Value);
 		}
@@ -177,7 +192,7 @@ namespace uk.co.RenbeFen
 			}
 			else
 			{
-				result += _ItemValue + "</Value>\n";
+				result += Parse.ToXML(_ItemValue,PerformConversion) + "</Value>\n";
 			}
 			
 			if (_ItemImage != null)
