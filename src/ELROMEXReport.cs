@@ -497,7 +497,7 @@ namespace uk.co.RenbeFen
                     result = StringReplace(result, "jb_addr2", StringDelimiter + j.CustomerAddress2 + StringDelimiter);
                     result = StringReplace(result, "jb_addr3", StringDelimiter + j.CustomerAddress3 + StringDelimiter);
                     result = StringReplace(result, "jb_addr4", StringDelimiter + j.CustomerAddress4 + StringDelimiter);
-                    result = StringReplace(result, "jb_postcode", StringDelimiter + j.CustomerPostCode);
+                    result = StringReplace(result, "jb_postcode", StringDelimiter + j.CustomerPostCode + StringDelimiter);
                     result = StringReplace(result, "jb_vat", StringDelimiter + j.VATYNString + StringDelimiter);
                     result = StringReplace(result, "jb_useearly", StringDelimiter + InterfaceLayer.Parse.FromBool(j.ClockOnEarly, "Yes", "No") + StringDelimiter);
                     result = StringReplace(result, "jb_labourval", StringDelimiter + StringDelimiter);
