@@ -412,7 +412,7 @@ public class EmployeeDetails {
 	public bool CanFinishBool {
 		get {
 			bool Answer = false;
-			if (_CanFinish.ToUpper() == "Y") Answer = true;
+			if (_CanFinish != null && _CanFinish.ToUpper() == "Y") Answer = true;
 			return Answer;
 		}
 	}
@@ -423,7 +423,7 @@ public class EmployeeDetails {
 	public bool CanReadyBool {
 		get {
 			bool Answer = false;
-			if (_CanReady.ToUpper() == "Y") Answer = true;
+			if (_CanReady != null && _CanReady.ToUpper() == "Y") Answer = true;
 			return Answer;
 		}
 	}
@@ -434,7 +434,7 @@ public class EmployeeDetails {
 	public bool CanValetBool {
 		get {
 			bool Answer = false;
-			if (_CanValet.ToUpper() == "Y") Answer = true;
+			if (_CanValet != null && _CanValet.ToUpper() == "Y") Answer = true;
 			return Answer;
 		}
 	}
@@ -469,14 +469,14 @@ public class EmployeeDetails {
 	}
 
 	public bool ShouldCheckClockPassword() {
-		return ClockPwd != "";
+		return !string.IsNullOrEmpty(ClockPwd);
 	}
 	public bool ShouldCheckTimesheetPassword() {
-		return TSheetPwd != "";
+		return !string.IsNullOrEmpty(TSheetPwd);
 	}
 
 	public bool CheckClockPassword(string Password) {
-		return ClockPwd.ToUpper() == Password.ToUpper();
+		return (ClockPwd ?? "").ToUpper() == Password.ToUpper();
 	}
 	public bool CheckTimesheetPassword(string Password) {
 		return TSheetPwd.ToUpper() == Password.ToUpper();
