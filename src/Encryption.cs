@@ -130,10 +130,12 @@ namespace uk.co.RenbeFen
                     // Create the streams used for decryption.
                     using (CryptoStream csDecrypt = new CryptoStream(encryptedInput, decryptor, CryptoStreamMode.Read))
                     {
-                        // A single Read call may return fewer bytes than requested; the count it
-                        // returns is ignored.
-                        csDecrypt.Read(decryptedBuffer, 0, decryptedBuffer.Length);
-                        return decryptedBuffer;
+                        // A single Read call may return fewer bytes than requested, so reading
+                        // repeats until the stream ends.
+                        int total = 0, n;
+                        while ((n = csDecrypt.Read(decryptedBuffer, total, decryptedBuffer.Length - total)) > 0)
+                            total += n;
+                        return decryptedBuffer.Take(total).ToArray();
                     }
                 }
             }
@@ -172,8 +174,10 @@ namespace uk.co.RenbeFen
                     // Create the streams used for decryption.
                     using (CryptoStream csDecrypt = new CryptoStream(encryptedInput, decryptor, CryptoStreamMode.Read))
                     {
-                        csDecrypt.Read(decryptedBuffer, 0, decryptedBuffer.Length);
-                        return decryptedBuffer;
+                        int total = 0, n;
+                        while ((n = csDecrypt.Read(decryptedBuffer, total, decryptedBuffer.Length - total)) > 0)
+                            total += n;
+                        return decryptedBuffer.Take(total).ToArray();
                     }
                 }
             }
