@@ -632,7 +632,7 @@ namespace uk.co.RenbeFen
                             if (i > 4)
                                 _CustomerAddress4 = data2[3];
                             //Sometimes people put postcodes in the early lines I think, but not been able to replicate that yet so not sure that it actually happens like I think
-                            if (i > 5 & !string.IsNullOrEmpty(data2[4]))
+                            if (i > 5 && !string.IsNullOrEmpty(data2[4]))
                                 _CustomerAddress4 = _CustomerAddress4 + ", " + data2[4];
 
                             _CustomerPostCode = data2[i - 1];//Customer postcode is always _at the end of the read out given by keyserver/anywhere estimate js.
@@ -1296,8 +1296,8 @@ namespace uk.co.RenbeFen
 
                             // The status is still whatever the diary parse and previous-event copy
                             // left it at (normally 0), so these flags usually come out false.
-                            retVal.CustomerDetailsEntered = (retVal.Status > 9);
-                            retVal.VehicleDetailsEntered = (retVal.Status > 19);
+                            retVal._CustomerDetailsEntered = (retVal.Status > 9);
+                            retVal._VehicleDetailsEntered = (retVal.Status > 19);
                         }
                     }
                 }
@@ -1370,7 +1370,10 @@ namespace uk.co.RenbeFen
                         // because that method copies only from _PreviousEvent.
                         _PreviousEvent = new Event(supplementaryDownload);
                         PopulateCurrentFromPrevious();
-                        _PreviousEvent.ThisEventDoc.Value = Document;
+                        if (_PreviousEvent.ThisEventDoc == null)
+                            _PreviousEvent.ThisEventDoc = new FileHandler(Document, supplementaryDownload, Job.JobNo, _PreviousEvent.VehicleRegNo + "_" + _PreviousEvent.EventDate.ToString("yyyyMMddHHmm") + (_PreviousEvent.Collection ? "c" : "d") + ".pdf", Constants.FilesFolder, true);
+                        else
+                            _PreviousEvent.ThisEventDoc.Value = Document;
                         _DigitalBasedEvent = true;
                     }
                     else
@@ -1699,7 +1702,7 @@ namespace uk.co.RenbeFen
                 if (_PreviousEvent != null)
                 {
                     retVal += Offset + "\t<PreviousEvent>\n";
-                    retVal += PreviousEvent.ToXML(Offset + "\t", StripKnownContent, PerformConversion);
+                    retVal += PreviousEvent.ToXML(Offset + "\t", StripKnownContent, false, PerformConversion);
                     retVal += Offset + "\t</PreviousEvent>\n";
                 }
                 if (!StripKnownContent)
