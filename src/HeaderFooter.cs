@@ -49,10 +49,10 @@ namespace uk.co.RenbeFen
             // zero or negative size.
             textPainter.TextSize = Height - 6;
 
-            canvas.DrawText(this.Caption, Left + Height / 4, Height * 0.8F, textPainter);
+            canvas.DrawText(this.Caption, Height / 4, Height * 0.8F, textPainter);
             // Right-aligns Caption2 by measuring its width, leaving a quarter row height of
             // margin.
-            canvas.DrawText(this.Caption2, Right - Height / 4 - (int)textPainter.MeasureText(Caption2), Height * 0.8F, textPainter);
+            canvas.DrawText(this.Caption2, Width - Height / 4 - (int)textPainter.MeasureText(Caption2), Height * 0.8F, textPainter);
         }
 
         /// <summary>
