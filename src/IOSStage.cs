@@ -55,7 +55,10 @@ namespace uk.co.RenbeFen
                         // copied over this instance. Later sibling tags still overwrite those
                         // values.
                         case "IOSStage":
-                            this.CopyIOSStage(new IOSStage(ParameterData));
+                            IOSStage innerStage = new IOSStage(ParameterData);
+                            this.CopyIOSStage(innerStage);
+                            Changed = innerStage.Changed;
+                            StatusChangedToComplete = innerStage.StatusChangedToComplete;
                             break;
                         case "SequenceNumber":
                             SequenceNumber = ParameterData;
@@ -264,7 +267,7 @@ namespace uk.co.RenbeFen
         /// <summary>
         /// Returns true if any field, including the derived RemainingHours, IsFinished and
         /// AllocatedToInitials, differs from initialStage. A negative compareLevel always gives
-        /// false. Reading AllocatedToInitials throws if AllocatedTo is null on either stage.
+        /// false.
         /// </summary>
         public bool CompareStage(IOSStage initialStage, int compareLevel)
         {
@@ -501,10 +504,10 @@ namespace uk.co.RenbeFen
                 // allocation and last-worked text.
                 string retVal = string.Empty;
 
-                // Compared with "" only, so a null AllocatedTo goes to the else branch.
-                if (this.AllocatedTo == "")
+                // A null AllocatedTo is treated the same as an empty one.
+                if (string.IsNullOrEmpty(this.AllocatedTo))
                 {
-                    if (this.OperativeInitials != "")
+                    if (!string.IsNullOrEmpty(this.OperativeInitials))
                         retVal = "Last Worked On By " + OperativeInitialsInitials;
                     else if (this.LastOperatorInitials != "")
                         retVal = "Last Worked On By " + this.LastOperatorInitials;
@@ -552,11 +555,10 @@ namespace uk.co.RenbeFen
             {
                 string RetVal = string.Empty;
 
-                if (AllocatedTo.Length > 0)
+                if (!string.IsNullOrEmpty(AllocatedTo))
                 {
                     // A short all-uppercase value such as "ABC" is taken as initials already.
-                    // Anything else is split on spaces, so "john smith" gives "js". A null
-                    // AllocatedTo throws on the Length check.
+                    // Anything else is split on spaces, so "john smith" gives "js".
                     if (AllocatedTo.Length < 4 && AllocatedTo == AllocatedTo.ToUpper())
                     {
                         RetVal = AllocatedTo;
