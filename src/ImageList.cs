@@ -20,7 +20,7 @@ namespace uk.co.RenbeFen
             if (this._Items.Count > 0)
             {
                 s += Offset + "<Photos>\n";
-                s += Offset + "</Photo>\n";
+                s += Offset + "</Photos>\n";
             }
 
             return s;
