@@ -323,11 +323,11 @@ namespace InterfaceLayer
 				string output = input;
 				if (PerformConversion)
 				{
-					// The order matters: '&' is escaped after '<' and '>', so "<" becomes
-					// "&amp;lt;" rather than "&lt;".
+					// The order matters: '&' is escaped before '<' and '>', so "<" becomes
+					// "&lt;" rather than "&amp;lt;".
+					output = output.Replace("&", "&amp;");
 					output = output.Replace(">", "&gt;");
 					output = output.Replace("<", "&lt;");
-					output = output.Replace("&", "&amp;");
 					output = output.Replace("%", "&#37;");
 				}
 
@@ -690,7 +690,7 @@ namespace InterfaceLayer
 				try
 				{
 					string realPath = GetRealPathFromURI(dataSource);
-					Java.Net.URL url = new Java.Net.URL(realPath);
+					Java.Net.URL url = new Java.IO.File(realPath).ToURI().ToURL();
 					System.IO.Stream stream = url.OpenStream();
 					Value = BitmapFactory.DecodeStream(stream);
 				}
@@ -706,8 +706,7 @@ namespace InterfaceLayer
 			}
 
 			/// <summary>
-			/// Setting Value to null through its setter truncates the stored file to empty, so
-			/// Dispose leaves a zero-length image file behind.
+			/// Dispose leaves the stored image file untouched.
 			/// </summary>
 			protected void Dispose(bool disposing)
 			{
@@ -715,7 +714,7 @@ namespace InterfaceLayer
 				{
 					if (disposing)
 					{
-						this.Value = null;
+						_Size = new SizeF(0, 0);
 						_Thumbnail = null;
 					}
 				}
@@ -723,7 +722,7 @@ namespace InterfaceLayer
 			}
 
 			/// <summary>
-			/// Reads the legacy "_data" column. A null return makes the URL constructor throw,
+			/// Reads the legacy "_data" column. A null return makes the file lookup throw,
 			/// which the caller's catch logs.
 			/// </summary>
 			private string GetRealPathFromURI(Android.Net.Uri contentUri){
@@ -819,9 +818,8 @@ namespace InterfaceLayer
 
 				Debug.Output("camera rotation: " + rotation);
 				// The result is offset by -90, so EXIF normal (1) gives -90 and 6 gives 0. An
-				// unknown orientation gives -91, not -1, so the caller's -1 fallback is reached
-				// only if that offset is removed.
-				return rotation - 90;
+				// unknown orientation gives -1, so the caller's -1 fallback is reached.
+				return rotation == -1 ? -1 : rotation - 90;
 			}
 
 			~Image()
@@ -1560,12 +1558,12 @@ namespace InterfaceLayer
 				float b = 0;
 				float a = 0;
 
-				// Tag names are matched in lower case only, and alpha defaults to 0. The parsed
-				// values are not assigned to Value.
+				// Tag names are matched in any case, and alpha defaults to 0. The parsed
+				// values are assigned to Value.
 				while (data.Length > 2)
 				{
 					data = uk.co.RenbeFen.XML.Parse(data, out parameter, out output);
-					switch (parameter)
+					switch (parameter.ToLower())
 					{
 						case ("r"):
 							float.TryParse(output, out r);
@@ -1582,6 +1580,7 @@ namespace InterfaceLayer
 
 					}
 				}
+				Value = new Color(r, g, b, a).Value;
 			}
 
 			public string ToXML(string Offset = "", string Heading = "Color")

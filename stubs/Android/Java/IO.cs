@@ -57,6 +57,12 @@ namespace Java.IO
             return System.IO.File.Exists(p) || System.IO.Directory.Exists(p);
         }
 
+        /// <summary>A file: URI of the absolute path, as Java's toURI gives ("file:/a/b").</summary>
+        public Java.Net.URI ToURI()
+        {
+            return new Java.Net.URI("file:" + System.Uri.EscapeUriString(AbsolutePath));
+        }
+
         public override string ToString()
         {
             return path;

@@ -6,6 +6,22 @@ namespace Java.Net
 {
     public sealed class URI : Java.Lang.Object
     {
+        readonly string str;
+
+        public URI(string str)
+        {
+            this.str = str;
+        }
+
+        public URL ToURL()
+        {
+            return new URL(str);
+        }
+
+        public override string ToString()
+        {
+            return str;
+        }
     }
 
     /// <summary>
