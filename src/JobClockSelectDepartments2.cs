@@ -298,8 +298,8 @@ namespace uk.co.RenbeFen
         }
 
         /// <summary>
-        /// Reused list views are rebound to this cell's stage and callback. Click wiring, however,
-        /// was set from the stage the view was first built with.
+        /// Reused list views are rebound to this cell's stage and callback. Taps are checked
+        /// against the currently bound stage.
         /// </summary>
         public override View GetView(Android.Content.Context context, View convertView, ViewGroup parent)
         {
@@ -351,16 +351,16 @@ namespace uk.co.RenbeFen
                 textPainter2.FakeBoldText = true;
                 textPainter2.TextAlign = Paint.Align.Right;
 
-                // Only selectable stages take taps. The same test runs again on finalize to
-                // unhook.
-                if (CurrentStage.Selectable) Click += ClickedStub;
+                // Only selectable stages take taps. The handler tests the bound stage on each
+                // tap, since views are reused for other stages.
+                Click += ClickedStub;
             }
 
             protected override void JavaFinalize()
             {
                 textPainter1 = null;
                 textPainter2 = null;
-                if (CurrentStage.Selectable) Click -= ClickedStub;
+                Click -= ClickedStub;
                 CurrentStage = null;
                 UpdateAction = null;
                 base.JavaFinalize();
@@ -375,6 +375,7 @@ namespace uk.co.RenbeFen
             /// </summary>
             private void ClickedStub(object o, EventArgs e)
             {
+                if (CurrentStage == null || !CurrentStage.Selectable) return;
                 CurrentStage.Selected = !CurrentStage.Selected;
                 UpdateAction(CurrentStage.Selected);
                 Invalidate();
