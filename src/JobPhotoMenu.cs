@@ -24,7 +24,7 @@ namespace uk.co.RenbeFen
 	/// Rotation is handled in place, so the activity is not recreated and the fields parsed from
 	/// the intent survive a turn of the tablet.
 	/// </summary>
-	[Activity(Label = "JobPhotoMenu", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation)]
+	[Activity(Label = "JobPhotoMenu", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]
 	public class JobPhotoMenu: DialogActivity
 	{
 		/// <summary>
