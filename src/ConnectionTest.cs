@@ -14,7 +14,7 @@ namespace uk.co.RenbeFen
 	/// <summary>
 	/// Handles rotation itself so a running test thread is not orphaned by recreating the activity.
 	/// </summary>
-	[Activity (Label = "Connection Test", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation)]			
+	[Activity (Label = "Connection Test", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]			
 	public class ConnectionTest : DialogActivity
 	{
 		private Section Results = InterfaceLayer.Section.NewSection("Results", null);

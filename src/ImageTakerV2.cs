@@ -16,7 +16,7 @@ namespace uk.co.RenbeFen
 	/// The camera screen. Takes pictures for the job in the "job" extra with the device's camera and
 	/// returns them as "photolist" XML, with the "job", when Done is pressed.
 	/// </summary>
-	[Activity(Label = "ImageTakerV2", ConfigurationChanges = ConfigChanges.Orientation, ScreenOrientation = ScreenOrientation.Sensor)]
+	[Activity(Label = "ImageTakerV2", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize, ScreenOrientation = ScreenOrientation.Sensor)]
 	public class ImageTakerV2 : DialogActivity
 	{
 		const int ACTION_CAMERA = 1;

@@ -19,7 +19,7 @@ using RootElement = Android.Dialog.RootElement;
 
 namespace uk.co.RenbeFen
 {
-	[ Activity( Label = "JobClockSelectDepartments", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = global::Android.Content.PM.ConfigChanges.Orientation)]
+	[ Activity( Label = "JobClockSelectDepartments", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = global::Android.Content.PM.ConfigChanges.Orientation|global::Android.Content.PM.ConfigChanges.ScreenSize)]
 	public class JobClockSelectDepartments : DialogActivity
 	{
 		private EmployeeListEmployee Employee;

@@ -15,7 +15,7 @@ namespace uk.co.RenbeFen
 	/// Handling orientation changes itself stops rotation from recreating the activity, which would
 	/// rebuild the stage list from the intent extras.
 	/// </summary>
-	[Activity (Label = "JobClockSelectDepartments2", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation)]			
+	[Activity (Label = "JobClockSelectDepartments2", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]			
 	public class JobClockSelectDepartments2 : DialogActivity
 	{
 		private EmployeeListEmployee Employee;

@@ -13,7 +13,7 @@ namespace uk.co.RenbeFen
     /// <summary>
     /// Lists the parts of the job given in the "job" extra. Returns nothing.
     /// </summary>
-    [Activity(Label = "JobParts", ConfigurationChanges = ConfigChanges.Orientation, ScreenOrientation = ScreenOrientation.Sensor)]
+    [Activity(Label = "JobParts", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize, ScreenOrientation = ScreenOrientation.Sensor)]
     public class JobParts : DialogActivity
     {
         KeyServerJob Job = null;

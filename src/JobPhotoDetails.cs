@@ -15,7 +15,7 @@ namespace uk.co.RenbeFen
 	/// Gathers the caption and category of each photo in the "photolist" extra for the job in the
 	/// "job" extra, and returns the list as "photolist" when Save is pressed.
 	/// </summary>
-	[Activity(Label = "JobPhotoDetails", ConfigurationChanges = ConfigChanges.Orientation, ScreenOrientation = ScreenOrientation.Sensor)]
+	[Activity(Label = "JobPhotoDetails", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize, ScreenOrientation = ScreenOrientation.Sensor)]
 	public class JobPhotoDetails : DialogActivity
 	{
 		// The category picker for photo n returns under request code ACTION_CATEGORY + n.

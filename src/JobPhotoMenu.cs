@@ -262,7 +262,7 @@ namespace uk.co.RenbeFen
 		}
 	}
 
-	[Activity(Label = "JobPhotoView", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation)]
+	[Activity(Label = "JobPhotoView", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]
 	public class JobPhotoView: Activity
 	{
 		const int ACTIVITY_IMAGEVIEWED = 1;
@@ -648,7 +648,7 @@ namespace uk.co.RenbeFen
 		}
 	}
 
-	[Activity(Label = "JobSuppAdd", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation, WindowSoftInputMode=Android.Views.SoftInput.AdjustResize)]
+	[Activity(Label = "JobSuppAdd", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize, WindowSoftInputMode=Android.Views.SoftInput.AdjustResize)]
 	public class JobSuppAdd: DialogActivity
 	{
 		const int ACTION_PHOTOTAKE = 1;

@@ -25,7 +25,7 @@ namespace uk.co.RenbeFen
 	/// Handles orientation changes itself, so the activity and its loaded job list survive a
 	/// rotation.
 	/// </summary>
-	[Activity(ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation, Label = "JobSearch")]
+	[Activity(ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize, Label = "JobSearch")]
 	public class JobSearch : Activity
 	{
         RootElement Root;

@@ -11,7 +11,7 @@ using System;
 
 namespace uk.co.RenbeFen
 {
-    [Activity(Label = "Supp Request", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation)]
+    [Activity(Label = "Supp Request", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]
     public class JobSuppMenu : DialogActivity
     {
         public EmployeeListEmployee Employee;

@@ -21,7 +21,7 @@ using Android.Dialog;
 
 namespace uk.co.RenbeFen
 {
-    [Activity(Label = "JobView", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation)]
+    [Activity(Label = "JobView", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]
     public class JobView : Android.Dialog.DialogActivity
     {
         //Parameters

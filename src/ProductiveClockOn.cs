@@ -18,7 +18,7 @@ namespace uk.co.RenbeFen
     /// Lists job search, up to five recent jobs and up to five allocated jobs; picking one leads on
     /// to department selection and clocking.
     /// </summary>
-    [Activity(Label = "Productive Clock On", ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation, ScreenOrientation = Android.Content.PM.ScreenOrientation.Sensor)]
+    [Activity(Label = "Productive Clock On", ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize, ScreenOrientation = Android.Content.PM.ScreenOrientation.Sensor)]
     public class ProductiveClockOn : DialogActivity
     {
         private EmployeeListEmployee Employee = null;

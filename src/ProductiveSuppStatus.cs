@@ -20,7 +20,7 @@ namespace uk.co.RenbeFen
     /// Lists active supplementary requests for one job when a "job" extra is given, otherwise for
     /// the employee.
     /// </summary>
-    [Activity(Label = "ProductiveSuppStatus", ConfigurationChanges = ConfigChanges.Orientation, ScreenOrientation = ScreenOrientation.Sensor)]
+    [Activity(Label = "ProductiveSuppStatus", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize, ScreenOrientation = ScreenOrientation.Sensor)]
     public class ProductiveSuppStatus : DialogActivity
     {
         EmployeeListEmployee Employee = null;

@@ -14,7 +14,7 @@ namespace uk.co.RenbeFen
 	/// Enables user to set application settings
 	/// </summary>
 	/// 
-	[Activity (Label = "Settings", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation, WindowSoftInputMode = SoftInput.AdjustResize, AlwaysRetainTaskState = true)]
+	[Activity (Label = "Settings", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize, WindowSoftInputMode = SoftInput.AdjustResize, AlwaysRetainTaskState = true)]
 	public class Settings : Activity
 	{
 		/// <summary>

@@ -19,7 +19,7 @@ namespace uk.co.RenbeFen
 	/// <summary>
 	/// Unit testing.
 	/// </summary>
-	[Activity (Label = "UnitTesting", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation)]
+	[Activity (Label = "UnitTesting", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]
 	public class UnitTesting : DialogActivity
 	{
         protected override void OnCreate(Bundle bundle)

@@ -22,7 +22,7 @@ namespace uk.co.RenbeFen
     /// <summary>
     /// This activity is opened with an individual image that the user wants to view.
     /// </summary>
-    [Activity(Label = "ViewIndividualPhoto", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation)]
+    [Activity(Label = "ViewIndividualPhoto", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]
     public class ViewIndividualPhoto : Activity
     {
         private Photo Image;

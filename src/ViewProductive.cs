@@ -22,7 +22,7 @@ namespace uk.co.RenbeFen
 	/// Activity for one employee: shows their details, supplementary options and the clock actions
 	/// their current state allows.
 	/// </summary>
-	[Activity(Label = "View Productive", ConfigurationChanges=Android.Content.PM.ConfigChanges.Orientation, ScreenOrientation=Android.Content.PM.ScreenOrientation.Sensor)]
+	[Activity(Label = "View Productive", ConfigurationChanges=Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize, ScreenOrientation=Android.Content.PM.ScreenOrientation.Sensor)]
 	public class ViewProductive : DialogActivity
 	{
 		/// <summary>

@@ -16,7 +16,7 @@ namespace uk.co.RenbeFen
     /// <summary>
     /// Class for ViewUploadStatus
     /// </summary>
-    [Activity(Label = "ViewUploadStatus", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = ConfigChanges.Orientation, WindowSoftInputMode = SoftInput.AdjustResize , AlwaysRetainTaskState=true )]
+    [Activity(Label = "ViewUploadStatus", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize, WindowSoftInputMode = SoftInput.AdjustResize , AlwaysRetainTaskState=true )]
     public class ViewUploadStatus : DialogActivity
     {
         /// <summary>
