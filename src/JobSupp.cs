@@ -36,7 +36,8 @@ namespace uk.co.RenbeFen
             if (input.Contains("</b>"))
             {
                 input = input.Substring(input.IndexOf("</b>")+4);
-                input = input.Substring(input.IndexOf("<br>") + 4);
+                if (input.Contains("<br>"))
+                    input = input.Substring(input.IndexOf("<br>") + 4);
             }
             // A continuation row that starts with two tabs is joined to the line before it, so its
             // cells add to that row.
