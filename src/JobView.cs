@@ -295,9 +295,9 @@ namespace uk.co.RenbeFen
             
            root.Add(section);
 
-            // ed is dereferenced here without a null check. When the activity starts without an
-            // "employee" extra, ed is null at this point.
-            if (ed.ShouldShowSuppSection(Job))
+            // When the activity starts without an "employee" extra, ed is null at this point and
+            // only workshop control shows the supplementary section, as GenerateMenu does.
+            if (ed != null ? ed.ShouldShowSuppSection(Job) : ConfigMetaData.Security.Contains(Constants.Permissions.WorkshopControl) && !Job.IsInvoiced)
             {
                 // Add supps
                 section = InterfaceLayer.Section.NewSection("Supplementary Requests");
