@@ -388,7 +388,7 @@ namespace uk.co.RenbeFen
                 ParameterizedThreadStart pts = new ParameterizedThreadStart(GetJobsListAsyncGetter);
                 Thread thread = new Thread(pts);
                 thread.IsBackground = true;
-                thread.Start(loadSavedJobsTask);
+                thread.Start(Tuple.Create(loadSavedJobsTask, timeout));
             }
             return loadSavedJobsTask.Task;
         }
@@ -398,7 +398,13 @@ namespace uk.co.RenbeFen
             int timeout = 31415927;
             TaskCompletionSource<KeyServerJobList> localTask = null;
             if (loadSavedJobsTask is TaskCompletionSource<KeyServerJobList>) localTask = (TaskCompletionSource<KeyServerJobList>)loadSavedJobsTask;
-            KeyServerJobList result = KeyServerInterface.GetJobsList(timeout, "-1");
+            Tuple<TaskCompletionSource<KeyServerJobList>, int> args = loadSavedJobsTask as Tuple<TaskCompletionSource<KeyServerJobList>, int>;
+            if (args != null)
+            {
+                localTask = args.Item1;
+                timeout = args.Item2;
+            }
+            KeyServerJobList result = GetJobsList(timeout);
             if (localTask != null) localTask.SetResult(result);
         }
 
