@@ -424,7 +424,8 @@ namespace uk.co.RenbeFen
 			{
 				while ( l < Stages.Count && s < input.Stages.Count )
 				{
-					while ( !Stages[l].Used ) l++;
+					while ( l < Stages.Count && !Stages[l].Used ) l++;
+					if ( l >= Stages.Count ) break;
 					Stages[l].Selectable = input.Stages[s].Selectable;
 					Stages[l].Selected = input.Stages[s].Selected;
 					l++;
