@@ -40,6 +40,7 @@ namespace uk.co.RenbeFen
 				case "left": _Size.Left = Parse.ToFloat(PropertyValue); break;
 				case "top": _Size.Top = Parse.ToFloat(PropertyValue); break;
 				case "size": _Size = new Rect(PropertyValue); break;
+				case "Locked":
 				case "locked": _Locked = Parse.ToBool(PropertyValue); break;
 				case "leftmargin": _Margins.Left = Parse.ToFloat(PropertyValue); break;
 				// Margins reuse the Rect fields: the right margin is stored in Width and the
@@ -230,10 +231,10 @@ namespace uk.co.RenbeFen
 				else
 					foreach (string line in _Lines) output += line + Environment.NewLine; 
 
-				// Substring(0) is the whole string, so this trims only when the output is exactly
-				// "\n", turning it into an empty string.
-				if ((output.Length > 0) && (output.Substring(0) == "\n"))
-					output = output.Substring(0, output.Length - 1);
+				// Drops the newline the loop adds after the last line, so the value splits back
+				// into the same lines.
+				if (_Lines.Count > 1)
+					output = output.Substring(0, output.Length - Environment.NewLine.Length);
 
 				return output; 
 			} 
@@ -479,6 +480,7 @@ namespace uk.co.RenbeFen
 						Components.Add(Signature); 
 						break;
 					case "sql": Components.Add(new EMACSSQL(Value)); break;
+					case "layout": Components.Add(new ELROMEXLayout(Value)); break;
 					default: SetPropertyValueXML(Name, Value, null); break;
 				}
 			}
@@ -497,6 +499,7 @@ namespace uk.co.RenbeFen
 					case "ELROMEXText": output += (c as ELROMEXText).ToXML(Offset + "\t"); break;
 					case "ELROMEXImage": output += (c as ELROMEXImage).ToXML(Offset + "\t", (c as ELROMEXImage).OriginalTag); break;
 					case "EMACSSQL": output += (c as EMACSSQL).ToXML(Offset + "\t"); break;
+					case "ELROMEXLayout": output += (c as ELROMEXLayout).ToXML(Offset + "\t"); break;
 					default: break;
 				}
 			}
