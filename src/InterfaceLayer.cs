@@ -911,10 +911,12 @@ namespace InterfaceLayer
 						string folderName = System.IO.Path.Combine(externalStorage + "/", Constants.ImagesFolder.Replace("/", ""));
 						string absFileName = System.IO.Path.Combine(folderName, FileName);
 
-						System.Security.Cryptography.MD5CryptoServiceProvider x = new System.Security.Cryptography.MD5CryptoServiceProvider();
-						System.IO.StreamReader fileReader = new System.IO.StreamReader(absFileName);
-						byte[] ret = x.ComputeHash(fileReader.BaseStream);
-						_MD5 = Parse.ByteArrayToHexString(ret);
+						using (System.Security.Cryptography.MD5CryptoServiceProvider x = new System.Security.Cryptography.MD5CryptoServiceProvider())
+						using (System.IO.StreamReader fileReader = new System.IO.StreamReader(absFileName))
+						{
+							byte[] ret = x.ComputeHash(fileReader.BaseStream);
+							_MD5 = Parse.ByteArrayToHexString(ret);
+						}
 					}
 					return _MD5;
 				}

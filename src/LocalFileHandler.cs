@@ -236,9 +236,10 @@ namespace uk.co.RenbeFen
 				// Anything older than 30 Days, just kill
 				if ( File.GetLastWriteTime(Constants.GetFullPath(new[] {Constants.DocumentsFolder, _FolderName, fileHandler.ActualFileName}, 0)) < DateTime.Today.AddDays(-30))
 				{
-					File.Delete(fileHandler.ActualFileName); // XML File
-					File.Delete(Constants.ChangeFileExtension(fileHandler.ActualFileName, "pdf")); // PDF File
-					File.Delete(fileHandler.ActualFileName.Substring(0, fileHandler.ActualFileName.LastIndexOf(".") - 1));
+					var oldFile = Constants.GetFullPath(new[] {Constants.DocumentsFolder, _FolderName, fileHandler.ActualFileName}, 0);
+					File.Delete(oldFile); // XML File
+					File.Delete(Path.ChangeExtension(oldFile, "pdf")); // PDF File
+					File.Delete(Path.ChangeExtension(oldFile, null));
 				}
 				fileCount++;
 				// With TotalFilesToUpload at 0 the float division gives infinity rather than
@@ -297,9 +298,13 @@ namespace uk.co.RenbeFen
 				int FSize = _FileSize;
 				if ( FSize < 0 )
 				{
-					// Value is null when the file is missing, which throws here.
-					FSize = Value.Length;
-					_FileSize = FSize;
+					// Value is null when the file is missing, which leaves the size unknown.
+					byte[] data = Value;
+					if ( data != null )
+					{
+						FSize = data.Length;
+						_FileSize = FSize;
+					}
 				}
 				return FSize;
 			}
@@ -366,10 +371,12 @@ namespace uk.co.RenbeFen
 			var md5str = "";
 			if ( File.Exists(Filename) )
 			{
-				var md5 = new MD5CryptoServiceProvider();
-				StreamReader sourceStream = new StreamReader(Filename);
-				var md5Hash = md5.ComputeHash(sourceStream.BaseStream);
-				md5str = Parse.ByteArrayToHexString(md5Hash);
+				using ( var md5 = new MD5CryptoServiceProvider() )
+				using ( StreamReader sourceStream = new StreamReader(Filename) )
+				{
+					var md5Hash = md5.ComputeHash(sourceStream.BaseStream);
+					md5str = Parse.ByteArrayToHexString(md5Hash);
+				}
 			}
 			return md5str;
 		}

@@ -1101,10 +1101,12 @@ namespace uk.co.RenbeFen
         string fileToUpload = Constants.GetFullPath(new string[3] { Constants.DocumentsFolder, _SelectedJob.JobNo, SelectedEvent.Report.ReportFileName }, 0);
         if(File.Exists(fileToUpload))
         {
-          MD5CryptoServiceProvider md5Calc = new MD5CryptoServiceProvider();
-          StreamReader sr = new StreamReader(fileToUpload);
-          byte[] hash = md5Calc.ComputeHash(sr.BaseStream);
-          currentMD5 = hash.ByteArrayToHexString();
+          using(MD5CryptoServiceProvider md5Calc = new MD5CryptoServiceProvider())
+          using(StreamReader sr = new StreamReader(fileToUpload))
+          {
+            byte[] hash = md5Calc.ComputeHash(sr.BaseStream);
+            currentMD5 = hash.ByteArrayToHexString();
+          }
         }
         else
         {
