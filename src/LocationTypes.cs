@@ -118,7 +118,7 @@ namespace uk.co.RenbeFen
                 Ret = false;
             else
                 foreach (LocationType lt in this)
-                    if (lt.LocationDescription != inputTypes.DescriptionFromId(lt.LocationId, Category))
+                    if (lt.LocationCategory == Category && lt.LocationDescription != inputTypes.DescriptionFromId(lt.LocationId, Category))
                     {
                         Ret = false;
                         break;
