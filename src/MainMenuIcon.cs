@@ -238,7 +238,7 @@ namespace uk.co.RenbeFen
             // Only one uploader thread runs at a time. A Thread object cannot be restarted, so a
             // new one is created whenever the previous one has stopped. The static field starts as
             // an empty, unstarted thread so the first call always passes this test.
-            if ((ImageUploaderTask.ThreadState == ThreadState.Stopped) || (ImageUploaderTask.ThreadState == ThreadState.Unstarted))
+            if (((ImageUploaderTask.ThreadState & ThreadState.Stopped) != 0) || ((ImageUploaderTask.ThreadState & ThreadState.Unstarted) != 0))
             {
                 ImageUploaderTask = new Thread(new ThreadStart(UploadImagesTask));
                 ImageUploaderTask.IsBackground = true;
