@@ -33,7 +33,7 @@ namespace uk.co.RenbeFen
 
 		protected override void OnLayout(bool changed, int l, int t, int r, int b)
 		{
-			if (changed)
+			if (changed || IsLayoutRequested)
 			{
 				// The footer height is set in inches and converted to pixels, so it keeps the same
 				// physical size on any screen density; the grid takes the rest.

@@ -126,7 +126,11 @@ namespace Android.Views
             Right = r;
             Bottom = b;
             OnLayout(changed, l, t, r, b);
+            IsLayoutRequested = false;
         }
+
+        /// <summary>True from RequestLayout or ForceLayout until the next layout pass has run.</summary>
+        public bool IsLayoutRequested { get; private set; }
 
         protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom)
         {
@@ -144,10 +148,12 @@ namespace Android.Views
 
         public void RequestLayout()
         {
+            IsLayoutRequested = true;
         }
 
         public void ForceLayout()
         {
+            IsLayoutRequested = true;
         }
 
         public void Invalidate()
