@@ -398,12 +398,11 @@ namespace uk.co.RenbeFen
 					default:
 						break;
 				}
-				// Runs after every parsed element, so each one that follows EstimateImage=true
-				// adds another "Estimate - " prefix.
-				if (returnPhoto._EstimateImage)
-				{
-					returnPhoto._CategoryName = "Estimate - " + returnPhoto._CategoryName;
-				}
+			}
+			// Runs once after all elements are parsed, adding a single "Estimate - " prefix.
+			if (returnPhoto._EstimateImage)
+			{
+				returnPhoto._CategoryName = "Estimate - " + returnPhoto._CategoryName;
 			}
 			return returnPhoto;
 		}
