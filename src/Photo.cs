@@ -536,7 +536,7 @@ namespace uk.co.RenbeFen
 		[XmlElement("JobNo")]
 		public string JobNo { get { return _JobNo; } set { _JobNo = value; } }
 		[XmlElement("MD5")]
-		public string MD5 { get { if (String.IsNullOrEmpty(_MD5)) _MD5 = Image.MD5;  return _MD5; } set { _MD5 = value; } }
+		public string MD5 { get { if (String.IsNullOrEmpty(_MD5) && Image != null) _MD5 = Image.MD5;  return _MD5; } set { _MD5 = value; } }
 		[XmlIgnore]
 		public string SortOrder
 		{

@@ -200,13 +200,13 @@ namespace uk.co.RenbeFen
                 Console.WriteLine("Photos: UploadList: After Callback Invoke: " + System.GC.GetTotalMemory(true));
                 // The MD5 is worked out only when missing, because it is needed below to compare
                 // against what the server already holds.
-                if (String.IsNullOrEmpty(currentImageToUpload.MD5))
+                if (String.IsNullOrEmpty(currentImageToUpload.MD5) && currentImageToUpload.Image != null)
                     currentImageToUpload.MD5 = currentImageToUpload.Image.MD5;
                 Console.WriteLine("Photos: UploadList: After GetMD5: " + System.GC.GetTotalMemory(true));
                 KeyServerJob kj = new KeyServerJob();
                 kj.JobNo = currentImageToUpload.JobNo;
                 Console.WriteLine("Photos: UploadList: After Job Record Creation: " + System.GC.GetTotalMemory(true));
-                ConfigMetaData.LastUploadStatus.AddMessage("Uploader Daemon: Processing Filename: " + FileName + ", JobNo: " + kj.JobNo + ", Size: " + currentImageToUpload.Image.Size + ", MD5: " + currentImageToUpload.MD5, "", MyMessageType.Information);
+                ConfigMetaData.LastUploadStatus.AddMessage("Uploader Daemon: Processing Filename: " + FileName + ", JobNo: " + kj.JobNo + ", Size: " + (currentImageToUpload.Image != null ? (object)currentImageToUpload.Image.Size : null) + ", MD5: " + currentImageToUpload.MD5, "", MyMessageType.Information);
 
                 // A blank job number is swapped for the unknown job both in the request and in the
                 // photo record, so the next run groups it the same way.
