@@ -26,7 +26,7 @@ using Color = Android.Graphics.Color;
 
 namespace uk.co.RenbeFen
 {
-	[ Activity( Label = "Productives", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = global::Android.Content.PM.ConfigChanges.Orientation)]
+	[ Activity( Label = "Productives", ScreenOrientation = ScreenOrientation.Sensor, ConfigurationChanges = global::Android.Content.PM.ConfigChanges.Orientation|global::Android.Content.PM.ConfigChanges.ScreenSize)]
 	public class ProductiveStatus : DialogActivity
 	{
 		const int ACTION_STANDARDRETURN=1;
@@ -353,9 +353,10 @@ namespace uk.co.RenbeFen
 		/// </summary>
 		private Task<List<EmployeeListEmployee>> GetEmployeesAsync()
 		{
-			GetEmployeesTask=new TaskCompletionSource<List<EmployeeListEmployee>>();
+			TaskCompletionSource<List<EmployeeListEmployee>> thisTask=new TaskCompletionSource<List<EmployeeListEmployee>>();
+			GetEmployeesTask=thisTask;
 
-			Task task=new Task(GetEmployeesAsyncGetter);
+			Task task=new Task(()=>thisTask.SetResult(KeyServerInterface.GetEmployeeList(true,"0")));
 			task.Start();
 
 			return GetEmployeesTask.Task;
@@ -416,6 +417,8 @@ namespace uk.co.RenbeFen
 					cellView.ClockedOn=ClockedOn;
 					cellView.UpdateAction=UpdateAction;
 					cellView.SelectedCallBack=SelectedCallBack;
+					cellView.NormalBackgroundColor=new Color((int)(Employee.DepartmentColor[0]*255f),(int)(Employee.DepartmentColor[1]*255f),(int)(Employee.DepartmentColor[2]*255f),(int)(Employee.DepartmentColor[3]*255f));
+					cellView.SetBackgroundColor(cellView.NormalBackgroundColor);
 				}
 
 				cellView.SoundEffectsEnabled=true;
