@@ -60,7 +60,7 @@ namespace uk.co.RenbeFen
                 _TextAlignment = textAlignment;
                 _UseFullBounds = useFullBounds;
                 // One painter per string, sized from the text passed at construction. Setting Text
-                // later does not resize this array.
+                // alone does not resize this array; setting TextAlignment rebuilds it.
                 textPainters = new Android.Graphics.Paint[_Text.Length];
                 Initialize();
             }
@@ -109,8 +109,8 @@ namespace uk.co.RenbeFen
                                 alignment = _TextAlignment[_TextAlignment.Length - 2];
                         }
                     }
-                    // Alignment is applied to the painters only here, at construction. Setting
-                    // TextAlignment on a reused view does not change them.
+                    // Alignment is applied to the painters only here, at construction and when
+                    // TextAlignment is set on a reused view.
                     switch (alignment)
                     {
                         case UITextAlignment.Left:
@@ -179,9 +179,9 @@ namespace uk.co.RenbeFen
                                 AndroidGraphics.Rect textBounds = new AndroidGraphics.Rect((int)(paintBounds.Left + paintBounds.Width() * _TextPosition[i]), (paintBounds.Top / 4) * 3, paintBounds.Width() / _Text.Length, paintBounds.Bottom);
                                 AndroidGraphics.Rect textRect = new AndroidGraphics.Rect((int)textBounds.Left, textBounds.Top, textBounds.Right, textBounds.Bottom);
                                 AndroidGraphics.Paint painter;
-                                // A view reused with more strings than it was built for has fewer
-                                // painters than strings. Extra middle strings then share painter
-                                // 1, or painter 0 if there is only one.
+                                // If Text is set to more strings without setting TextAlignment,
+                                // there are fewer painters than strings. Extra middle strings then
+                                // share painter 1, or painter 0 if there is only one.
                                 if (textPainters.Length < i + 1)
                                 {
                                     if (textPainters.Length == 1)
@@ -217,7 +217,7 @@ namespace uk.co.RenbeFen
             public UITextAlignment[] TextAlignment
             {
                 get { return _TextAlignment; }
-                set { _TextAlignment = value; }
+                set { _TextAlignment = value; textPainters = new Android.Graphics.Paint[_Text.Length]; Initialize(); }
             }
             public bool UseFullBounds
             {
