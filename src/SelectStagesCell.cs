@@ -114,9 +114,9 @@ namespace uk.co.RenbeFen
 				textPainter2.FakeBoldText=true;
 				textPainter2.TextAlign=Paint.Align.Right;
 				
-				// Stages that cannot be picked never get a click handler; the same test guards the
-				// removal.
-				if (CurrentStage.Selectable) Click+=ClickedStub;
+				// The click handler is always attached; taps on stages that cannot be picked are
+				// ignored in the handler, since the row may be rebound to another stage.
+				Click+=ClickedStub;
 			}
 			
 			protected override void JavaFinalize ()
@@ -124,7 +124,7 @@ namespace uk.co.RenbeFen
 				textPainter1=null;
 				textPainter2=null;
 				
-				if (CurrentStage.Selectable) Click-=ClickedStub;
+				Click-=ClickedStub;
 
 				CurrentStage=null;
 				UpdateAction=null;
@@ -134,6 +134,8 @@ namespace uk.co.RenbeFen
 			
 			private void ClickedStub(object o ,EventArgs e)
 			{
+				if (CurrentStage==null || !CurrentStage.Selectable) return;
+
 				// The stage's selected flag is flipped first, then the cell caption and clock
 				// button are updated to match.
 				CurrentStage.Selected=!CurrentStage.Selected;
