@@ -114,32 +114,32 @@ namespace uk.co.RenbeFen
                     if (splitvar[loop].Trim() == "Report Total")
                     {
                         loop++;
-                        this.TotalBook = Convert.ToDouble(splitvar[loop]);
+                        this.TotalBook = Convert.ToDouble(splitvar[loop], CultureInfo.InvariantCulture);
                         loop = loop + 2;
-                        this.TotalWork = Convert.ToDouble(splitvar[loop]);
+                        this.TotalWork = Convert.ToDouble(splitvar[loop], CultureInfo.InvariantCulture);
                     }
                     if (splitvar[loop].Trim() == "Revenue Hours")
                     {
                         loop++;
-                        this.RevenueHoursBook = Convert.ToDouble(splitvar[loop]);
+                        this.RevenueHoursBook = Convert.ToDouble(splitvar[loop], CultureInfo.InvariantCulture);
                         loop = loop + 2;
-                        this.RevenueHoursWork = Convert.ToDouble(splitvar[loop]);
+                        this.RevenueHoursWork = Convert.ToDouble(splitvar[loop], CultureInfo.InvariantCulture);
                         loop++;
-                        this.RevenueHoursPercent = Convert.ToDouble(splitvar[loop].Substring(0,splitvar[loop].IndexOf("%")));
+                        this.RevenueHoursPercent = Convert.ToDouble(splitvar[loop].Substring(0,splitvar[loop].IndexOf("%")), CultureInfo.InvariantCulture);
                     }
                     if (splitvar[loop].Trim() == "Authorised Non-Rev")
                     {
                         loop++;
-                        AuthorizedNonRevHoursBook = Convert.ToDouble(splitvar[loop]);
+                        AuthorizedNonRevHoursBook = Convert.ToDouble(splitvar[loop], CultureInfo.InvariantCulture);
                         loop = loop + 2;
-                        AuthorizedNonRevHoursWork = Convert.ToDouble(splitvar[loop]);
+                        AuthorizedNonRevHoursWork = Convert.ToDouble(splitvar[loop], CultureInfo.InvariantCulture);
                     }
                     if (splitvar[loop].Trim() == "Unauthorised Non-Rev")
                     {
                         loop++;
-                        UnauthorizedNonRevHoursBook = Convert.ToDouble(splitvar[loop]);
+                        UnauthorizedNonRevHoursBook = Convert.ToDouble(splitvar[loop], CultureInfo.InvariantCulture);
                         loop = loop + 2;
-                        UnauthorizedNonRevHoursWork = Convert.ToDouble(splitvar[loop]);
+                        UnauthorizedNonRevHoursWork = Convert.ToDouble(splitvar[loop], CultureInfo.InvariantCulture);
                     }
                     loop++;
                 }
@@ -197,7 +197,7 @@ namespace uk.co.RenbeFen
                         if (i.Substring(2, 1) == "/" && i.Substring(5, 1) == "/")
                         {
                             DateTime TestDate = DateTime.MinValue;
-                            if (DateTime.TryParse(i.Substring(0, 2) + "/" + i.Substring(3, 2) + "/" + i.Substring(6, 2), out TestDate)
+                            if (DateTime.TryParseExact(i.Substring(0, 2) + "/" + i.Substring(3, 2) + "/" + i.Substring(6, 2), "dd/MM/yy", CultureInfo.InvariantCulture, DateTimeStyles.None, out TestDate)
                                 && TestDate.Year > 1900) retval._TimesheetDate = TestDate;
                             else if (DateTime.TryParse(i.Substring(3, 2) + "/" + i.Substring(0, 2) + "/" + i.Substring(6, 2), out TestDate)
                                 && TestDate.Year > 1900) retval._TimesheetDate = TestDate;
@@ -278,10 +278,10 @@ namespace uk.co.RenbeFen
                 retval._Job = splitvar[1].Trim();
                 retval._Reg = splitvar[2].Trim();
                 retval._Make = splitvar[3].Trim();
-                retval._Book = Convert.ToDouble(splitvar[splitvar.Length - 5].Trim());
-                retval._Start = Convert.ToDouble(splitvar[splitvar.Length - 4].Trim());
-                retval._End = Convert.ToDouble(splitvar[splitvar.Length - 3].Trim());
-                retval._Work = Convert.ToDouble(splitvar[splitvar.Length - 2].Trim());
+                retval._Book = Convert.ToDouble(splitvar[splitvar.Length - 5].Trim(), CultureInfo.InvariantCulture);
+                retval._Start = Convert.ToDouble(splitvar[splitvar.Length - 4].Trim(), CultureInfo.InvariantCulture);
+                retval._End = Convert.ToDouble(splitvar[splitvar.Length - 3].Trim(), CultureInfo.InvariantCulture);
+                retval._Work = Convert.ToDouble(splitvar[splitvar.Length - 2].Trim(), CultureInfo.InvariantCulture);
                 retval._Type = splitvar[splitvar.Length - 1].Trim().Replace("</font>", "");
             }
             return retval;

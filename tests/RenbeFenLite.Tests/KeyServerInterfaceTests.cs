@@ -301,6 +301,20 @@ namespace RenbeFenLite.Tests
                 Assert.Equal(4.0, sheets.RevenueHoursWork, 2);
                 Assert.Equal(0.5, sheets.AuthorizedNonRevHoursWork, 2);
                 Assert.Null(TimeSheetList.GetTimeSheet(Employee("102").GetEmployeeDetails(), yesterday, yesterday));
+
+                // A device that writes decimal commas reads the server's decimal points alike.
+                var culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try
+                {
+                    var german = TimeSheetList.GetTimeSheet(details, yesterday, yesterday);
+                    Assert.Equal(sheets.TimeSheets.Single().TimeSheetItems.Select(i => i.Work), german.TimeSheets.Single().TimeSheetItems.Select(i => i.Work));
+                    Assert.Equal(4.0, german.RevenueHoursWork, 2);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
             });
         }
 
