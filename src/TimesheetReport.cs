@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
@@ -91,7 +92,7 @@ namespace uk.co.RenbeFen
                 pleaseWait.Context = this;
                 await pleaseWait.Show("Downloading Data, Please Wait", null);
 
-                Timesheets = TimeSheetList.GetTimeSheet(Details, StartDate, EndDate);
+                Timesheets = await Task.Run(() => TimeSheetList.GetTimeSheet(Details, StartDate, EndDate));
 
                 await pleaseWait.Hide();
             }
