@@ -27,12 +27,14 @@ namespace uk.co.RenbeFen
 		{
 			TitleView = new TextView(this.Context);
 			TitleView.Text = title;
+			AddView(TitleView);
 
 			if ((leftButtonTitle != null) || (leftButtonAction != null))
 			{
 				LeftButton = new Button(this.Context);
 				if (leftButtonTitle != null) LeftButton.Text = leftButtonTitle;
 				if (leftButtonAction != null) LeftButton.Click += delegate { leftButtonAction(); };
+				AddView(LeftButton);
 			}
 
 			if ((rightButtonTitle != null) || (rightButtonAction != null))
@@ -40,6 +42,7 @@ namespace uk.co.RenbeFen
 				RightButton = new Button(this.Context);
 				if (rightButtonTitle != null) RightButton.Text = rightButtonTitle;
 				if (rightButtonAction != null) RightButton.Click += delegate { rightButtonAction(); };
+				AddView(RightButton);
 			}
 		}
 
@@ -69,9 +72,9 @@ namespace uk.co.RenbeFen
 				leftButtonWidth = leftButtonWidth * width / totalWidth;
 				titleViewWidth = titleViewWidth * width / totalWidth;
 			}
-			if (LeftButton != null) LeftButton.Layout(l, t, l + leftButtonWidth, b);
-			if (TitleView.Text != null) TitleView.Layout(l + leftButtonWidth, l + leftButtonWidth + titleViewWidth, r - rightButtonWidth, b);
-			if (RightButton != null) RightButton.Layout(r - rightButtonWidth, t, r, b);
+			if (LeftButton != null) LeftButton.Layout(0, 0, leftButtonWidth, b - t);
+			if (TitleView.Text != null) TitleView.Layout(leftButtonWidth, 0, width - rightButtonWidth, b - t);
+			if (RightButton != null) RightButton.Layout(width - rightButtonWidth, 0, width, b - t);
 		}
 	}
 }
