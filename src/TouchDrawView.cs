@@ -121,12 +121,12 @@ namespace uk.co.RenbeFen
             {
                 // Both children get the same bounds, so normalised points mean the same place on
                 // the photo and on the overlay.
-                BackgroundSurface.Layout(l, t, r, b);
+                BackgroundSurface.Layout(0, 0, r - l, b - t);
                 BackgroundSurface.Invalidate();
             }
             if (TouchSurface != null)
             {
-                TouchSurface.Layout(l, t, r, b);
+                TouchSurface.Layout(0, 0, r - l, b - t);
             }
 
         }
@@ -182,7 +182,7 @@ namespace uk.co.RenbeFen
                                     // Zooms in only when the view is untransformed. Otherwise
                                     // every transform property is reset, so the gesture toggles
                                     // between 2x about the centre and the normal view.
-                                    if (this.PivotX == 0 && this.PivotY == 0 && this.ScaleX == 1 && this.ScaleY == 1 && this.Rotation == 0 && this.GetX() == 0 && this.GetY() == 0)
+                                    if (this.PivotX == 0 && this.PivotY == 0 && this.ScaleX == 1 && this.ScaleY == 1 && this.Rotation == 0 && this.TranslationX == 0 && this.TranslationY == 0)
                                     {
                                         // With the pivot at the centre, the 2x scale grows
                                         // outwards from the middle of the view.
@@ -197,8 +197,8 @@ namespace uk.co.RenbeFen
                                         this.PivotY = 0;
                                         this.ScaleX = 1f;
                                         this.ScaleY = 1f;
-                                        this.SetX(0);
-                                        this.SetY(0);
+                                        this.TranslationX = 0;
+                                        this.TranslationY = 0;
                                         this.Rotation = 0;
                                     }
 

@@ -81,6 +81,18 @@ namespace Android.Views
 
         float translationX, translationY;
 
+        public float TranslationX
+        {
+            get { return translationX; }
+            set { translationX = value; }
+        }
+
+        public float TranslationY
+        {
+            get { return translationY; }
+            set { translationY = value; }
+        }
+
         public float GetX()
         {
             return Left + translationX;
