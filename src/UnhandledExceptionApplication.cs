@@ -59,8 +59,8 @@ namespace uk.co.RenbeFen
         }
 
         /// <summary>
-        /// For AppDomain exceptions the args are usually not RaiseThrowableEventArgs, so no message
-        /// is added and only the log built so far is uploaded.
+        /// For AppDomain exceptions the args are usually UnhandledExceptionEventArgs, whose exception
+        /// object is logged before the log built so far is uploaded.
         /// </summary>
         void UnhandledException(object sender, EventArgs ea)
         {
@@ -78,6 +78,10 @@ namespace uk.co.RenbeFen
                 }
 
                 ConfigMetaData.LastUploadStatus.AddMessage("UnhandledExceptionRaiser: " + message, "", 2);
+            }
+            else if (ea is UnhandledExceptionEventArgs)
+            {
+                ConfigMetaData.LastUploadStatus.AddMessage("UnhandledExceptionRaiser: " + ((UnhandledExceptionEventArgs)ea).ExceptionObject, "", 2);
             }
             ConfigMetaData.LastUploadStatus.UploadLogToKeyserver();
         }
