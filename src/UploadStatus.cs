@@ -215,6 +215,7 @@ namespace uk.co.RenbeFen
                                 outputStream.Position = 0;
                                 XmlSerializer reader = new XmlSerializer(typeof(UploadStatus));
                                 enhNotes = (UploadStatus)reader.Deserialize(outputStream);
+                                Ret = true;
                                 reader = null;
                             }
                         }
@@ -227,6 +228,7 @@ namespace uk.co.RenbeFen
                             {
                                 XmlSerializer reader = new XmlSerializer(typeof(UploadStatus));
                                 enhNotes = (UploadStatus)reader.Deserialize(namefile);
+                                Ret = true;
                                 reader = null;
                             }
                         }
@@ -244,7 +246,7 @@ namespace uk.co.RenbeFen
                 }
                 IsLoading = false;
             }
-            // Always returns false, whatever the outcome of the load.
+            // Returns true only when the file was read and deserialised.
             return Ret;
         }
 
