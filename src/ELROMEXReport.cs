@@ -576,9 +576,8 @@ namespace uk.co.RenbeFen
 
         /// <summary>
         /// This replaces text without regard to case while keeping the rest of the source's casing.
-        /// SubstringToReplace must be non-empty, and ReplaceWith must not contain it, because after
-        /// each replacement the whole string is searched again from the start. A null source is
-        /// returned as null.
+        /// SubstringToReplace must be non-empty. The search goes on after each inserted ReplaceWith,
+        /// so ReplaceWith may contain it. A null source is returned as null.
         /// </summary>
         public string StringReplace(string SourceString, string SubstringToReplace, string ReplaceWith)
         {
@@ -588,15 +587,16 @@ namespace uk.co.RenbeFen
                 string SS = SourceString.ToLower();
                 if (SS.Contains(SubstringToReplace.ToLower()))
                 {
-                    while (SS.Contains(SubstringToReplace.ToLower()))
+                    int SI = SS.IndexOf(SubstringToReplace.ToLower());
+                    while (SI > -1)
                     {
-                        int SI = SS.IndexOf(SubstringToReplace.ToLower());
                         int SL = SubstringToReplace.Length;
                         // The search index is taken from the lower-cased copy but applied to the
                         // original. This holds only while lower-casing keeps the string length the
                         // same.
                         s = s.Substring(0, SI) + ReplaceWith + s.Substring(SI + SL, s.Length - (SI + SL));
                         SS = s.ToLower();
+                        SI = SS.IndexOf(SubstringToReplace.ToLower(), SI + ReplaceWith.Length);
                     }
                 }
             }

@@ -219,19 +219,19 @@ namespace uk.co.RenbeFen
 
     /// <summary>
     /// Works out a single "if(cond,then,else)". This applies only when the text splits into exactly
-    /// three parts on commas; anything else is returned trimmed and unchanged. Each part is passed
-    /// through getValue before the condition is tested.
+    /// three parts on commas outside single quotes; anything else is returned trimmed and unchanged.
+    /// Each part is passed through getValue before the condition is tested.
     /// </summary>
     private string Evaluate(string input, Func<string, string, string> getValue)
     {
       string Line = input.Trim();
-      string[] Parameters = Line.Split(new string[] { "," }, StringSplitOptions.None);
+      string[] Parameters = SplitOutsideQuotes(Line);
       if(Parameters.Length == 3)
       {
         // Drops the closing bracket of the if() from the else part.
         if(Parameters[2].Substring(Parameters[2].Length - 1) == ")") Parameters[2] = Parameters[2].Substring(0, Parameters[2].Length - 1);
         for(int j = 0; j < Parameters.Length; j++) Parameters[j] = getValue(Parameters[j], "");
-        string[] Equation = Parameters[0].Split(new string[7] { "=", "!=", "<>", ">", "<", ">=", "<=" }, StringSplitOptions.None);
+        string[] Equation = Parameters[0].Split(new string[7] { ">=", "<=", "!=", "<>", "=", ">", "<" }, StringSplitOptions.None);
         if(Equation.Length == 2)
         {
           bool Eval = false;
@@ -343,6 +343,24 @@ namespace uk.co.RenbeFen
       return Line;
     }
 
+    private static string[] SplitOutsideQuotes(string s)
+    {
+      List<string> parts = new List<string>();
+      bool inQuote = false;
+      int start = 0;
+      for(int i = 0; i < s.Length; i++)
+      {
+        if(s[i] == '\'') inQuote = !inQuote;
+        else if(s[i] == ',' && !inQuote)
+        {
+          parts.Add(s.Substring(start, i - start));
+          start = i + 1;
+        }
+      }
+      parts.Add(s.Substring(start));
+      return parts.ToArray();
+    }
+
     /// <summary>
     /// Replaces every match, ignoring case, and keeps the rest of the source text in its original
     /// case. The lower-case copy is rebuilt after each replacement so that its indexes stay in line
@@ -355,12 +373,13 @@ namespace uk.co.RenbeFen
 
       if(srcSourceString.Contains(SubstringToReplace.ToLower()))
       {
-        while(srcSourceString.Contains(SubstringToReplace.ToLower()))
+        int Start = srcSourceString.IndexOf(SubstringToReplace.ToLower());
+        while(Start > -1)
         {
-          int Start = srcSourceString.IndexOf(SubstringToReplace.ToLower());
           int End = SubstringToReplace.Length;
           ReturnString = ReturnString.Substring(0, Start) + ReplaceWith + ReturnString.Substring(Start + End);
           srcSourceString = ReturnString.ToLower();
+          Start = srcSourceString.IndexOf(SubstringToReplace.ToLower(), Start + ReplaceWith.Length);
         }
       }
       return ReturnString;
@@ -409,6 +428,7 @@ namespace uk.co.RenbeFen
             _CharSpace = (float)Data.ToFloat();
             break;
           case "font":
+          case "fontname":
             _FontName = Data;
             break;
           case "bold":
