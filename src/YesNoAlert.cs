@@ -50,6 +50,7 @@ namespace uk.co.RenbeFen
 				saveDialog.SetNegativeButton(itemValue, NoClickedStub);
 			
 			AlertDialog alertDialog = saveDialog.Create();
+			alertDialog.CancelEvent += (sender, args) => Finish();
 			alertDialog.Show();
 			
 		}

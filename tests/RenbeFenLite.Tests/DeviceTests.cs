@@ -15,7 +15,7 @@ namespace RenbeFenLite.Tests
             device.Dispose();
         }
 
-        /// <summary>Settings asks YesNoAlert (started for a result) before deleting remote data: No keeps it open, Yes saves and closes it.</summary>
+        /// <summary>Settings asks YesNoAlert (started for a result) before deleting remote data: No or the back key keeps it open, Yes saves and closes it.</summary>
         [Fact]
         public void YesNoAlertAnswersOkOnItsPositiveButtonAndCanceledOnItsNegativeOne()
         {
@@ -24,6 +24,8 @@ namespace RenbeFenLite.Tests
             Assert.Contains("message: Delete Remote Data?", device.Menu("Save"));
 
             Assert.StartsWith("== Settings ==", device.Button("negative"));
+            device.Menu("Save");
+            Assert.StartsWith("== Settings ==", device.Back());
 
             device.Menu("Save");
             Assert.StartsWith("== RenbeFen Lite ==  [MainMenuIcon]", device.Button("positive"));

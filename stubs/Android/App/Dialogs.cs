@@ -33,6 +33,17 @@ namespace Android.App
             IsShowing = false;
             Device.Require().DialogDismissed(this);
         }
+
+        /// <summary>Raised when the dialog is cancelled (the back key on a cancelable dialog), not when a button closes it.</summary>
+        public event EventHandler CancelEvent;
+
+        internal void Cancel()
+        {
+            if (!IsShowing)
+                return;
+            Dismiss();
+            CancelEvent?.Invoke(this, EventArgs.Empty);
+        }
     }
 
     /// <summary>

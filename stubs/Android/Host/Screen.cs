@@ -220,7 +220,7 @@ namespace Android.Host
                 if (dialog != null)
                 {
                     if (dialog.Cancelable)
-                        dialog.Dismiss();
+                        dialog.Cancel();
                     return null;
                 }
                 top.OnBackPressed();
