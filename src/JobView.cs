@@ -604,8 +604,8 @@ namespace uk.co.RenbeFen
                     // null result means the update failed, and the flag is flipped back so the
                     // local Job matches the server again.
                     Job.JobComplete = !Job.JobComplete;
-                    string vqrn = Job.SetFRV(ed);
-                    if (vqrn != null)
+                    string result = Job.SetFRV(ed);
+                    if (result != null)
                     {
                         
                         Intent intent = new Intent(this, typeof(YesNoAlert));
@@ -661,8 +661,8 @@ namespace uk.co.RenbeFen
 
                 {
                     Job.Ready = !Job.Ready;
-                    string vqrn = Job.SetFRV(ed);
-                    if (vqrn != null)
+                    string result = Job.SetFRV(ed);
+                    if (result != null)
                     {
                         Intent intent = new Intent(this, typeof(YesNoAlert));
                         intent.PutExtra("yes", "OK");
