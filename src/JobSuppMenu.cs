@@ -211,7 +211,7 @@ namespace uk.co.RenbeFen
         {
             Intent temp = new Intent(this, typeof(JobSearch));
             temp.PutExtra("employee", Employee.ToXML(""));
-            temp.PutExtra("filtersearch", 2);
+            temp.PutExtra("filtersearch", (int)JobListFilter.JobsOwnWork);
             temp.PutExtra("allowfinish", true);
             temp.PutExtra("loadjoblocally", false);
             StartActivityForResult(temp, 2);

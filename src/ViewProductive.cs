@@ -26,8 +26,7 @@ namespace uk.co.RenbeFen
 	public class ViewProductive : DialogActivity
 	{
 		/// <summary>
-		/// Request codes for StartActivityForResult; 2 is used directly for the timesheet password
-		/// and ACTION_UPDATE_JOB's value 3 is also passed literally from the current-activity tap.
+		/// Request codes for StartActivityForResult; 2 is used directly for the timesheet password.
 		/// </summary>
 		const int ACTION_CLOCKPASSWORD = 0;
 		const int ACTION_CLOCK_ON = 1;
@@ -419,7 +418,7 @@ namespace uk.co.RenbeFen
 				intent.PutExtra("job", job.ToXML(""));
 				intent.PutExtra("employee", Employee.ToXML(""));
 				intent.PutExtra("allowclocking", false);
-				StartActivityForResult(intent, 3);
+				StartActivityForResult(intent, ACTION_UPDATE_JOB);
 			}
 			else
 			{
@@ -560,7 +559,7 @@ namespace uk.co.RenbeFen
 		{
 			Intent activity = new Intent(this, typeof(JobSearch));
 			activity.PutExtra("employee", Employee.ToXML(""));
-			activity.PutExtra("filtersearch", 1);
+			activity.PutExtra("filtersearch", (int)JobListFilter.AvailableJobs);
 			activity.PutExtra("allowfinish", true);
 			activity.PutExtra("loadjoblocally", false);
 			this.StartActivityForResult(activity, ACTION_UPDATE_JOB);
