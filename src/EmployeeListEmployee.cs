@@ -416,7 +416,7 @@ namespace uk.co.RenbeFen
                 // upload-status message, not once per field.
                 if (Errors != String.Empty)
                 {
-                    ConfigMetaData.LastUploadStatus.AddMessage("EmployeeListEmployee: FromKeyServerData: Some errors were encountered: \n" + Errors, "",1);                   
+                    ConfigMetaData.LastUploadStatus.AddMessage("EmployeeListEmployee: FromKeyServerData: Some errors were encountered: \n" + Errors, "",MyMessageType.Warning);                   
                 }
             }
             return Result;

@@ -779,7 +779,7 @@ namespace uk.co.RenbeFen
             {
                 // Any parse failure is logged against the job number with level 2 and then thrown
                 // again to the caller.
-                ConfigMetaData.LastUploadStatus.AddMessage("Error converting HTML on job " + j.JobNo + ", Error Message: " + ex.Message + ", Stacktrace: " + ex.StackTrace, String.Empty, 2);
+                ConfigMetaData.LastUploadStatus.AddMessage("Error converting HTML on job " + j.JobNo + ", Error Message: " + ex.Message + ", Stacktrace: " + ex.StackTrace, String.Empty, MyMessageType.Error);
                 throw ex;
             }
         }

@@ -504,7 +504,7 @@ namespace InterfaceLayer
 				}
 				catch (Exception e)
 				{
-					ConfigMetaData.LastUploadStatus.AddMessage("Exception: " + e.Message + ", " + e.StackTrace, "", 2);
+					ConfigMetaData.LastUploadStatus.AddMessage("Exception: " + e.Message + ", " + e.StackTrace, "", MyMessageType.Error);
 					ConfigMetaData.LastUploadStatus.Save(Constants.LogToServerFolder);
 				}
 			}
@@ -1404,7 +1404,7 @@ namespace InterfaceLayer
 					}
 					catch (Exception e)
 					{
-						ConfigMetaData.LastUploadStatus.AddMessage("Error Getting CameraAvailable: " + e.Message + ", " + e.StackTrace,"",2);
+						ConfigMetaData.LastUploadStatus.AddMessage("Error Getting CameraAvailable: " + e.Message + ", " + e.StackTrace,"",MyMessageType.Error);
 					}
 
 				return returnValue; 

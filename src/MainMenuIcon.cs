@@ -281,7 +281,7 @@ namespace uk.co.RenbeFen
                         InterfaceLayer.Time.Delay(100);
                     }
                     Debug.Output("Uploading Images Start");
-                    ConfigMetaData.LastUploadStatus.AddMessage("Starting Images Upload", "", 0);
+                    ConfigMetaData.LastUploadStatus.AddMessage("Starting Images Upload", "", MyMessageType.Information);
 
                     int TotalNumberToUpload = 0;
                     // CountAtUpload is 1-based and threaded through both lists, so the progress
@@ -315,7 +315,7 @@ namespace uk.co.RenbeFen
                     MainMenuIcon.Navigation.Progress.HideAsync();
                     UploadingImages = false;
 
-                    ConfigMetaData.LastUploadStatus.AddMessage("Finishing Images Upload", "", 0);
+                    ConfigMetaData.LastUploadStatus.AddMessage("Finishing Images Upload", "", MyMessageType.Information);
                     // If the log reaches the server, a fresh empty log replaces it. If not, it is
                     // saved locally so the messages outlast the app session.
                     if (ConfigMetaData.LastUploadStatus.UploadLogToKeyserver())
@@ -672,13 +672,13 @@ namespace uk.co.RenbeFen
             }
             catch(Exception e)
             {
-                ConfigMetaData.LastUploadStatus.AddMessage("MainMenuIcon: QuickPicStage1CallBack: "+e.ToString(),"",2);
+                ConfigMetaData.LastUploadStatus.AddMessage("MainMenuIcon: QuickPicStage1CallBack: "+e.ToString(),"",MyMessageType.Error);
             }
         }
 
         private void QuickPicStage2CallBack(Intent data)
         {
-            ConfigMetaData.LastUploadStatus.AddMessage("MainMenuIcon: QuickPicStage2CallBack","",1);
+            ConfigMetaData.LastUploadStatus.AddMessage("MainMenuIcon: QuickPicStage2CallBack","",MyMessageType.Warning);
             try
             {
                 PhotoList photolist = new PhotoList(data.GetStringExtra("photolist"),false);
@@ -693,7 +693,7 @@ namespace uk.co.RenbeFen
             }
             catch (Exception e)
             {
-                ConfigMetaData.LastUploadStatus.AddMessage("MainMenuIcon: QuickPicStage2CallBack: " + e.ToString(), "", 2);
+                ConfigMetaData.LastUploadStatus.AddMessage("MainMenuIcon: QuickPicStage2CallBack: " + e.ToString(), "", MyMessageType.Error);
             }
         }
 

@@ -134,7 +134,7 @@ namespace uk.co.RenbeFen
                     else
                     {
                         //They cancelled out, so stop going through the NClock process
-                        ConfigMetaData.LastUploadStatus.AddMessage("NClock: Exited out of clocking process after user clicked the Cancel button on the Non-Revenue reason entry.", "", 1);
+                        ConfigMetaData.LastUploadStatus.AddMessage("NClock: Exited out of clocking process after user clicked the Cancel button on the Non-Revenue reason entry.", "", MyMessageType.Warning);
                         // Cancelling the reason ends the flow before anything is sent to the
                         // server.
                         SetResult(Result.Canceled);
@@ -166,7 +166,7 @@ namespace uk.co.RenbeFen
                     {
                         //If they didn't agree, then cancel.
                         Value.SequenceNumber = "-1";
-                        ConfigMetaData.LastUploadStatus.AddMessage("NClock: Exited out of clocking process after user clicked the No button on the warning.", "", 1);
+                        ConfigMetaData.LastUploadStatus.AddMessage("NClock: Exited out of clocking process after user clicked the No button on the warning.", "", MyMessageType.Warning);
                     }
 
                     StartNClock();
@@ -283,7 +283,7 @@ namespace uk.co.RenbeFen
                 else
                 {
 		            //consider it an error
-                    ConfigMetaData.LastUploadStatus.AddMessage("NClock: Exited out of clocking process because the user received a message that we don't handle (and assume it's a failure message).\n", "", 1);
+                    ConfigMetaData.LastUploadStatus.AddMessage("NClock: Exited out of clocking process because the user received a message that we don't handle (and assume it's a failure message).\n", "", MyMessageType.Warning);
 		            var intent = new Intent(this, typeof(YesNoAlert));
 		            intent.PutExtra("yes", "OK");
 		            intent.PutExtra("message", InterfaceLayer.SystemSettings.NetworkError);

@@ -54,7 +54,7 @@ namespace uk.co.RenbeFen
                     message += ("\n" + ex.Message);
                 }
             }
-            ConfigMetaData.LastUploadStatus.AddMessage("UnhandledExceptionRaiser: " + message, "", 2);
+            ConfigMetaData.LastUploadStatus.AddMessage("UnhandledExceptionRaiser: " + message, "", MyMessageType.Error);
             ConfigMetaData.LastUploadStatus.UploadLogToKeyserver();
         }
 
@@ -77,11 +77,11 @@ namespace uk.co.RenbeFen
                     }
                 }
 
-                ConfigMetaData.LastUploadStatus.AddMessage("UnhandledExceptionRaiser: " + message, "", 2);
+                ConfigMetaData.LastUploadStatus.AddMessage("UnhandledExceptionRaiser: " + message, "", MyMessageType.Error);
             }
             else if (ea is UnhandledExceptionEventArgs)
             {
-                ConfigMetaData.LastUploadStatus.AddMessage("UnhandledExceptionRaiser: " + ((UnhandledExceptionEventArgs)ea).ExceptionObject, "", 2);
+                ConfigMetaData.LastUploadStatus.AddMessage("UnhandledExceptionRaiser: " + ((UnhandledExceptionEventArgs)ea).ExceptionObject, "", MyMessageType.Error);
             }
             ConfigMetaData.LastUploadStatus.UploadLogToKeyserver();
         }

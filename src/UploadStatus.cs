@@ -108,7 +108,7 @@ namespace uk.co.RenbeFen
                                             "DeviceId: " + InterfaceLayer.SystemSettings.DeviceUniqueIdentifier() + "\n" +
                                             "Device Name: " + InterfaceLayer.SystemSettings.DeviceName() + "\n" +
                                             " Device OS Version: " + InterfaceLayer.SystemSettings.OSVersion + "\n" ,
-                                            "", 1 );
+                                            "", MyMessageType.Warning );
                 
                 // StringWriter serialises with a utf-16 declaration; the declaration is rewritten
                 // to utf-8 to match the bytes being uploaded.

@@ -40,12 +40,12 @@ namespace uk.co.RenbeFen
             }
             catch (WebException e)
             {
-                ConfigMetaData.LastUploadStatus.AddMessage("VersionCheckFromAppStore: Exception: " + e.Message + ", " + e.StackTrace, "", 0);
+                ConfigMetaData.LastUploadStatus.AddMessage("VersionCheckFromAppStore: Exception: " + e.Message + ", " + e.StackTrace, "", MyMessageType.Information);
                 appStoreVersion = null;
             }
             catch (Exception e)
             {
-                ConfigMetaData.LastUploadStatus.AddMessage("VersionCheckFromAppStore: Exception: " + e.Message + ", " + e.StackTrace, "", 0);
+                ConfigMetaData.LastUploadStatus.AddMessage("VersionCheckFromAppStore: Exception: " + e.Message + ", " + e.StackTrace, "", MyMessageType.Information);
                 appStoreVersion = null;
             }
             return appStoreVersion;
