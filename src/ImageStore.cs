@@ -54,10 +54,7 @@ namespace uk.co.RenbeFen
         {
             get
             {
-                // A raw resource id instead of a Resource.Drawable constant. It is only valid
-                // while the generated resource table keeps this number, and it breaks silently if
-                // resources are rebuilt with other ids.
-                return new InterfaceLayer.BuiltInImage(2131165322);
+                return new InterfaceLayer.BuiltInImage(Resource.Drawable.fuel_background);
             }
         }
 		

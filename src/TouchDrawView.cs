@@ -106,7 +106,7 @@ namespace uk.co.RenbeFen
             TouchSurface = new VertexView(c, this);
             BackgroundSurface = new ImageView(c);
             // Placeholder image shown until a photo is set.
-            BackgroundSurface.SetImageResource(2131165329);
+            BackgroundSurface.SetImageResource(Resource.Drawable.photo_placeholder);
             // The background is added before the touch surface, so the lines are drawn over the
             // photo.
             AddView(BackgroundSurface);
