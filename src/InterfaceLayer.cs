@@ -372,7 +372,7 @@ namespace InterfaceLayer
 				// Two separate Random instances created back to back can share a seed, so X and Y
 				// may come out equal.
 				float xa = (new Random()).Next();
-				xa = ((float)xa) / ((float)Int32.MaxValue);
+				xa = xa / ((float)Int32.MaxValue);
 
 				float ya = ((new Random()).Next()) / ((float)Int32.MaxValue);
 

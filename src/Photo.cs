@@ -192,7 +192,7 @@ namespace uk.co.RenbeFen
 			if (orientation == 0)
 				return input;
 			Matrix matrix = new Matrix();
-			matrix.PostRotate((float)orientation);
+			matrix.PostRotate(orientation);
 			Bitmap bmRotated = Bitmap.CreateBitmap(input, 0, 0, input.Width, input.Height, matrix, true);
 			return bmRotated;
 		}

@@ -416,16 +416,16 @@ namespace uk.co.RenbeFen
         switch(Parameter)
         {
           case "leading":
-            _Leading = (float)Data.ToFloat();
+            _Leading = Data.ToFloat();
             break;
           case "fontsize":
-            _FontSize = (float)Data.ToFloat();
+            _FontSize = Data.ToFloat();
             break;
           case "fontcolour":
             _FontColour = Data.ToInteger();
             break;
           case "charspace":
-            _CharSpace = (float)Data.ToFloat();
+            _CharSpace = Data.ToFloat();
             break;
           case "font":
           case "fontname":
