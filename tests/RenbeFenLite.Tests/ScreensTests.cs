@@ -89,11 +89,22 @@ namespace RenbeFenLite.Tests
             {
                 SwitchToServer(device.Boot(), port);
                 ConfigMetaData.LogToServer = true;
-                ConfigMetaData.LastUploadStatus.AddMessage("Test message", "", MyMessageType.Warning);
-                string settings = device.Tap(device.Show(), "Settings");
+                string settings = null, history = null;
+                for (int tries = 0; tries < 5; tries++)
+                {
+                    // The upload daemon, still busy from the switch, sends the log and starts a new
+                    // one at the end of each pass; a message that went into a replaced log is added
+                    // to the new one and looked for again.
+                    UploadStatus log = ConfigMetaData.LastUploadStatus;
+                    log.AddMessage("Test message", "", MyMessageType.Warning);
+                    settings = device.Tap(device.Show(), "Settings");
+                    history = settings.Contains("View message history") ? device.Tap(settings, "View message history") : "";
+                    if (history != "") device.Back();
+                    if (history.Contains("Test message") || log == ConfigMetaData.LastUploadStatus) break;
+                    device.Up();
+                }
 
-                Assert.Contains("Test message", device.Tap(settings, "View message history"));
-                device.Back();
+                Assert.Contains("Test message", history);
                 device.Tap(settings, "Clear message history");
                 Assert.DoesNotContain("Test message", device.Tap(settings, "View message history"));
             });
