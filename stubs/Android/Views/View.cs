@@ -79,39 +79,8 @@ namespace Android.Views
         public float ScaleY { get; set; } = 1f;
         public float Rotation { get; set; }
 
-        float translationX, translationY;
-
-        public float TranslationX
-        {
-            get { return translationX; }
-            set { translationX = value; }
-        }
-
-        public float TranslationY
-        {
-            get { return translationY; }
-            set { translationY = value; }
-        }
-
-        public float GetX()
-        {
-            return Left + translationX;
-        }
-
-        public float GetY()
-        {
-            return Top + translationY;
-        }
-
-        public void SetX(float x)
-        {
-            translationX = x - Left;
-        }
-
-        public void SetY(float y)
-        {
-            translationY = y - Top;
-        }
+        public float TranslationX { get; set; }
+        public float TranslationY { get; set; }
 
         // ---- bounds ----
 
