@@ -356,17 +356,17 @@ namespace uk.co.RenbeFen
 			TaskCompletionSource<List<EmployeeListEmployee>> thisTask=new TaskCompletionSource<List<EmployeeListEmployee>>();
 			GetEmployeesTask=thisTask;
 
-			Task task=new Task(()=>thisTask.SetResult(KeyServerInterface.GetEmployeeList(true,"0")));
+			Task task=new Task(()=>GetEmployeesAsyncGetter(thisTask));
 			task.Start();
 
 			return GetEmployeesTask.Task;
 		}
 
-		private void GetEmployeesAsyncGetter()
+		private void GetEmployeesAsyncGetter(TaskCompletionSource<List<EmployeeListEmployee>> task)
 		{
 			List<EmployeeListEmployee> tempEmployees=KeyServerInterface.GetEmployeeList(true,"0");
 			// A null list is a valid result here and is reported by the caller as a network error.
-			GetEmployeesTask.SetResult(tempEmployees);
+			task.SetResult(tempEmployees);
 		}
 		
 		/// <summary>
