@@ -395,17 +395,9 @@ namespace uk.co.RenbeFen
 
         private static void GetJobsListAsyncGetter(object loadSavedJobsTask)
         {
-            int timeout = 31415927;
-            TaskCompletionSource<KeyServerJobList> localTask = null;
-            if (loadSavedJobsTask is TaskCompletionSource<KeyServerJobList>) localTask = (TaskCompletionSource<KeyServerJobList>)loadSavedJobsTask;
-            Tuple<TaskCompletionSource<KeyServerJobList>, int> args = loadSavedJobsTask as Tuple<TaskCompletionSource<KeyServerJobList>, int>;
-            if (args != null)
-            {
-                localTask = args.Item1;
-                timeout = args.Item2;
-            }
-            KeyServerJobList result = GetJobsList(timeout);
-            if (localTask != null) localTask.SetResult(result);
+            Tuple<TaskCompletionSource<KeyServerJobList>, int> args = (Tuple<TaskCompletionSource<KeyServerJobList>, int>)loadSavedJobsTask;
+            KeyServerJobList result = GetJobsList(args.Item2);
+            args.Item1.SetResult(result);
         }
 
         public static KeyServerJobList GetEstimateList(int timeout=31415927)
