@@ -774,7 +774,7 @@ namespace uk.co.RenbeFen
 								}
 							case "Flags":
 								{
-									for (int count = 0; count < content.Length - 1; count++)
+									for (int count = 0; count < content.Length && count < Flags.Length; count++)
 										Flags[count] = content.Substring(count, 1);
 									break;
 								}
@@ -989,7 +989,7 @@ namespace uk.co.RenbeFen
 					CustomerPostCode = bits[(int)JobRecord.CustomerPostCode];
 
 					PaymentVAT = Parse.ToDouble(bits[(int)JobRecord.BettermentVAT]);
-
+					PaymentBetterment = Parse.ToDouble(bits[(int)JobRecord.BettermentBetterment]);
 					PaymentExcess = Parse.ToDouble(bits[(int)JobRecord.BettermentExcess]);
 					KeyTag = bits[(int)JobRecord.VehicleKeyTag];
 					VehicleVIN = bits[(int)JobRecord.VehicleChassisNo];
@@ -1553,7 +1553,7 @@ namespace uk.co.RenbeFen
 			data += Offset + "\t<Flags>";
 			// Flags are written as one character each, with no separator, and the XML loader reads
 			// them back the same way.
-			for (int count = 0; count < Flags.Length - 1; count++)
+			for (int count = 0; count < Flags.Length; count++)
 				data += Flags[count];
 			data += "</Flags>\n";
 
@@ -1601,6 +1601,7 @@ namespace uk.co.RenbeFen
 				data += Offset + "\t<Times>" + Times.ToString() + "</Times>\n";
 				data += Offset + "\t<AllowMarketing>" + AllowMarketing.ToString() + "</AllowMarketing>\n";
 				data += Offset + "\t<PreferredContactMethod>" + PreferredContactMethod.ToString() + "</PreferredContactMethod>\n";
+				data += Offset + "\t<PreferredContactFrequency>" + Parse.ToXML(PreferredContactFrequency, PerformConversion) + "</PreferredContactFrequency>\n";
 				data += Offset + "\t<ContactAdditionalInfo>" + ContactAdditionalInfo.ToString() + "</ContactAdditionalInfo>\n";
 				data += Offset + "\t<AllowContactToAddress>" + AllowContactToAddress.ToString() + "</AllowContactToAddress>\n";
 				data += Offset + "\t<AllowContactToHomePhone>" + AllowContactToHomePhone.ToString() + "</AllowContactToHomePhone>\n";
@@ -1716,7 +1717,7 @@ namespace uk.co.RenbeFen
 						break;
 
 					case "Not":
-						temp = bits[0] + " " + bits[1];
+						if (bits.Length > 1) temp = bits[0] + " " + bits[1];
 						break;
 
 					case "Estimated":
@@ -1724,11 +1725,11 @@ namespace uk.co.RenbeFen
 						break;
 
 					case "Parts":
-						temp = bits[0] + " " + bits[1];
+						if (bits.Length > 1) temp = bits[0] + " " + bits[1];
 						break;
 
 					case "Started":
-						temp = bits[0] + " " + bits[1];
+						if (bits.Length > 1) temp = bits[0] + " " + bits[1];
 						break;
 				}
 
