@@ -692,8 +692,8 @@ namespace uk.co.RenbeFen
                 if (ClockedOntoJobNumber != "")
                 {
                     // "~" separates multiple stages. For example "Paint~Prep~Fit~" becomes "On
-                    // Paint, Prep and Fit Stages".
-                    if (StageName.Contains("~"))
+                    // Paint, Prep and Fit Stages", and a single "Paint~" becomes "On Paint Stage".
+                    if (StageName.TrimEnd('~').Contains("~"))
                     {
                         RetVal = "On " + StageName.Replace("~", "&");
                         // A trailing separator is dropped first, so the last "&" left is the one
@@ -709,7 +709,7 @@ namespace uk.co.RenbeFen
                     }
                     else
                     {
-                        RetVal = "On " + StageName + " Stage";
+                        RetVal = "On " + StageName.TrimEnd('~') + " Stage";
                     }
                     RetVal = RetVal + " of Job " + ClockedOntoJobNumber;
                     RetVal = RetVal + " since " + Time.TimeToDecimalTime(StartTime);
