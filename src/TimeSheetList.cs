@@ -15,7 +15,7 @@ namespace uk.co.RenbeFen
 
         /// <summary>
         /// Exact DateTime match, including the time part. When several sheets match, the last one
-        /// wins. A sheet created here keeps the default TimesheetDate of DateTime.MinValue.
+        /// wins. A sheet created here takes the requested date.
         /// </summary>
         public TimeSheet GetTimeSheet(DateTime TimeSheetDate, bool CreateIfNotFound = false)
         {
@@ -28,7 +28,7 @@ namespace uk.co.RenbeFen
             // bools.
             if (Retval == null & CreateIfNotFound)
             {
-                Retval = new TimeSheet();
+                Retval = new TimeSheet() { TimesheetDate = TimeSheetDate };
                 this._TimeSheets.Add(Retval);
             }
             return Retval;
