@@ -35,7 +35,7 @@ namespace uk.co.RenbeFen
         private ELROMEXComponentList _Terms = new ELROMEXComponentList();
         private ELROMEXComponentList _SQLs = new ELROMEXComponentList();
 
-        private DateTime RunDateTime = DateTime.MinValue;
+        private DateTime RunDateTime = DateTime.Now;
         private Int32 PageNumber = 0;
         private Int32 PageTotal = 0;
 
@@ -178,8 +178,7 @@ namespace uk.co.RenbeFen
                     result = StringDelimiter + ConfigMetaData.CompanyName + StringDelimiter;
                     break;
                 case "run_date":
-                    // RunDateTime starts at DateTime.MinValue and is not set here, so this gives
-                    // "01/01/0001" and run_time gives "00:00". The default branch uses
+                    // RunDateTime is the time the report was made; the default branch uses
                     // DateTime.Now instead.
                     result = RunDateTime.ToString("dd/MM/yyyy");
                     break;
