@@ -21,6 +21,7 @@ namespace uk.co.RenbeFen
 		/// The action connection test
 		/// </summary>
 		const int ACTION_CONNECTIONTEST = 0x0001;
+		const int ACTION_DELETEDATA = 0x0002;
 
 		EntryElement RepairMethodCategory = null;
 
@@ -121,10 +122,9 @@ namespace uk.co.RenbeFen
 		/// </summary>
 		protected override void OnActivityResult(int requestCode, Android.App.Result resultCode, Intent data)
 		{
-			// The delete-data confirmation reuses the ACTION_CONNECTIONTEST code, so an Ok from
-			// either the connection test or the Yes/No prompt clears remote data and saves again.
+			// Only an Ok from the Yes/No delete-data prompt clears remote data and saves again.
 			base.OnActivityResult(requestCode, resultCode, data);
-			if (requestCode == ACTION_CONNECTIONTEST)
+			if (requestCode == ACTION_DELETEDATA)
 			{
 				if (resultCode == Android.App.Result.Ok)
 				{
@@ -334,7 +334,7 @@ namespace uk.co.RenbeFen
 			intent.PutExtra("no", "No");
 			intent.PutExtra("message", "Delete Remote Data?");
 			// The result comes back through OnActivityResult, where Ok clears the data.
-			StartActivityForResult(intent, ACTION_CONNECTIONTEST);
+			StartActivityForResult(intent, ACTION_DELETEDATA);
 		}
 
 		/// <summary>
