@@ -123,6 +123,15 @@ namespace RenbeFenLite.Tests
                 Assert.Equal("AB12CDE", active.VehicleRegNo);
                 Assert.True(active.CurrentlyActive);
 
+                // A job handed to another screen as XML keeps all sixteen flags and its contact
+                // frequency; a one-word status reads as it is.
+                active.Flags[15] = "Y";
+                active.PreferredContactFrequency = "Weekly";
+                var handed = new KeyServerJob(active.ToXML(""), true);
+                Assert.Equal(active.Flags, handed.Flags);
+                Assert.Equal("Weekly", handed.PreferredContactFrequency);
+                Assert.Equal("Parts", new KeyServerJob { Status = "Parts" }.Status);
+
                 // Ready is set on a finished job and shows when the job is read again.
                 var finished = KeyServerJob.GetKeyServerJob("35004");
                 finished.Ready = true;
@@ -152,6 +161,8 @@ namespace RenbeFenLite.Tests
                 var chris = Employee("101");
                 Assert.Equal("35001", chris.ClockedOntoJobNumber);
                 Assert.Equal("Panel", chris.StageName);
+                chris.StageName = "Panel~";
+                Assert.StartsWith("On Panel Stage of Job 35001 since", chris.CurrentActivity);
 
                 var details = chris.GetEmployeeDetails();
                 Assert.Equal("1234", details.TSheetPwd);
@@ -315,6 +326,8 @@ namespace RenbeFenLite.Tests
                 {
                     Thread.CurrentThread.CurrentCulture = culture;
                 }
+                // A day asked for again is the sheet made for it the first time.
+                Assert.Same(sheets.GetTimeSheet(DateTime.Today, true), sheets.GetTimeSheet(DateTime.Today, true));
             });
         }
 

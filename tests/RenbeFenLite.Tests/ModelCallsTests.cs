@@ -103,6 +103,7 @@ namespace RenbeFenLite.Tests
             {
                 var job = KeyServerJob.GetKeyServerJob("35003");
                 var report = new ELROMEXReport("<ReportFileName>check.pdf</ReportFileName>");
+                Assert.Equal(DateTime.Today.ToString("dd/MM/yyyy"), report.GetValue("run_date"));
                 byte[] pdf = Encoding.ASCII.GetBytes("%PDF-1.4 vehicle check sheet");
                 File.WriteAllBytes(Constants.GetFullPath(new[] { Constants.DocumentsFolder, job.JobNo, report.ReportFileName }, 1), pdf);
 
